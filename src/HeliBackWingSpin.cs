@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Spins the tail rotor at wingsSpeed degrees per second about local x.
+/// </summary>
+[Serializable]
+public class HeliBackWingSpin : MonoBehaviour
+{
+    public GameObject backFan;
+    public float wingsSpeed;
+
+    public HeliBackWingSpin()
+    {
+        wingsSpeed = 1000;
+    }
+
+    public virtual void Update()
+    {
+        // The fixed 180-degree turns on y and z are applied every frame, not scaled by time.
+        backFan.transform.Rotate(wingsSpeed * Time.deltaTime, 180, 180);
+
+    }
+}
