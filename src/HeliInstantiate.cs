@@ -56,6 +56,43 @@ public class HeliInstantiate : MonoBehaviour
     [NonSerialized]
     public static bool isNextBox;
 
+    // One counter per tag, Heli11 to Heli22: Bullet lowers it each time it brings one down.
+    [NonSerialized]
+    public static int watchAttackCount11;
+
+    [NonSerialized]
+    public static int watchAttackCount12;
+
+    [NonSerialized]
+    public static int watchAttackCount13;
+
+    [NonSerialized]
+    public static int watchAttackCount14;
+
+    [NonSerialized]
+    public static int watchAttackCount15;
+
+    [NonSerialized]
+    public static int watchAttackCount16;
+
+    [NonSerialized]
+    public static int watchAttackCount17;
+
+    [NonSerialized]
+    public static int watchAttackCount18;
+
+    [NonSerialized]
+    public static int watchAttackCount19;
+
+    [NonSerialized]
+    public static int watchAttackCount20;
+
+    [NonSerialized]
+    public static int watchAttackCount21;
+
+    [NonSerialized]
+    public static int watchAttackCount22;
+
     public bool isWayPlus = true;
 
     public GameObject[] HeliSpawn;

@@ -6,7 +6,7 @@ using System.Collections;
 /// and health are static, so they outlive scene loads.
 /// </summary>
 [System.Serializable]
-public class GameController1  : MonoBehaviour
+public class GameController  : MonoBehaviour
 {
 	public float currentHealth;                           
 	int btnHealthX ;
@@ -44,7 +44,7 @@ public class GameController1  : MonoBehaviour
     /// Unity applies Inspector values after this body runs, so serialized values for timing and
     /// timingend replace these defaults.
     /// </summary>
-    public GameController1() 
+    public GameController() 
 	{ 
 	 timing = 1;
 	 timingend = 10;
