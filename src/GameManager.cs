@@ -175,9 +175,7 @@ public class GameManager : MonoBehaviour
 		BreathSound();
 		GUI.skin = guiSkin;
 		GUI.Label (new Rect (SH*0.01f,SH*0.07f, SH*0.2f, SH*0.2f),"Score : "+score,guiSkin.customStyles[2]);
-		// The key here is "bestScore". PlayerPrefs keys are case-sensitive, so this is a separate
-		// entry from "BestScore".
-		GUI.Label (new Rect (SH*0.01f,SH*0.12f, SH*0.2f, SH*0.2f),"Best : "+PlayerPrefs.GetInt("bestScore"), guiSkin.customStyles[2]);
+		GUI.Label (new Rect (SH*0.01f,SH*0.12f, SH*0.2f, SH*0.2f),"Best : "+PlayerPrefs.GetInt("BestScore"), guiSkin.customStyles[2]);
 		if(currentHealth > 0 && !isSnipper)
 		{
 			// The pointer is drawn at half its texture size but offset by width/3.7 and

@@ -232,10 +232,25 @@ public class HeliInstantiate : MonoBehaviour
     public void Update()
     {
         // Coroutines are started anew every frame, so each wave routine acts as a per-frame state
-        // check; code before its first yield runs at once inside this call.
+        // check; code before its first yield runs at once inside this call. A wave's routine runs
+        // only once the wave before it is cleared.
         StartCoroutine_Auto(heliOne());
-        StartCoroutine_Auto(heliTwo());
-        StartCoroutine_Auto(heliThree());
+        if (isWayPointClear1)
+        {
+            StartCoroutine_Auto(heliTwo());
+        }
+        if (isWayPointClear2)
+        {
+            StartCoroutine_Auto(heliThree());
+        }
+        if (isWayPointClear3)
+        {
+            StartCoroutine_Auto(heliFour());
+        }
+        if (isWayPointClear4)
+        {
+            StartCoroutine_Auto(heliFive());
+        }
         if (isRotateTowardsPlayer)
         {
             RotateTowardsPlayer();
@@ -267,10 +282,14 @@ public class HeliInstantiate : MonoBehaviour
             GUI.Label(new Rect(Screen.width * 0.22f, Screen.height * 0.15f, Screen.height * 0.583f, Screen.height * 0.096f), "Press to Continue", mySkin.customStyles[2]);
             if (GUI.Button(new Rect(Screen.width * 0.46f, Screen.height * 0.4f, Screen.height * 0.25f, Screen.height * 0.196f), texNextLevel, mySkin.customStyles[0]))
             {
-                // Closing the box re-enables the wave-end check and unpauses player rotation.
+                // Closing the box re-enables the wave-end check, unpauses player rotation and
+                // clears the spawn flags so that the next wave spawns.
                 isNextBox = false;
                 isWayPlus = true;
                 SPlayerRotation.isPause = false;
+                isHeliInstantiate = false;
+                isHeliMove = false;
+                isHeliStop = false;
             }
         }
     }
@@ -299,9 +318,12 @@ public class HeliInstantiate : MonoBehaviour
 
     public IEnumerator heliOne()
     {
-        // isHeliInstantiate is one field shared by all wave routines, so whichever of them first
-        // passes the 2 s start delay in a frame sets it and the others skip their activation
-        // block.
+        if (isWayPointClear1)
+        {
+            yield break;
+        }
+        // isHeliInstantiate is one field shared by all wave routines: the running wave sets it once
+        // it passes the 2 s start delay, and the continue button clears it for the next wave.
         if (!(Time.time <= (float)instantiateTime) && !isHeliInstantiate)
         {
             isHeliInstantiate = true;
@@ -326,6 +348,7 @@ public class HeliInstantiate : MonoBehaviour
             // Three-second pause between the last helicopter going inactive and the wave screen
             // appearing.
             yield return new WaitForSeconds(3f);
+            isWayPointClear1 = true;
             way++;
             isNextBox = true;
             // Pausing player rotation keeps input from acting behind the overlay; the continue

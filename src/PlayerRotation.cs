@@ -675,7 +675,7 @@ public class PlayerRotation: MonoBehaviour{
 				// Converts to float, subtracts and truncates back to int; the explosion below
 				// fires only when slot 0 is exactly zero. Every heli hit method reads and writes
 				// the same slot 0.
-				gunheliPower[0] = (int)(gunheliPower[0] - 1.2e-15f);
+				gunheliPower[0] = (int)(gunheliPower[0] - 1.2f);
 			
 					// The reaction uses the static hit, so it must run right after checkHit's
 					// raycast has filled it.
@@ -698,7 +698,7 @@ public class PlayerRotation: MonoBehaviour{
 		}
 		public void heli21Hit() {
 			
-				gunheliPower[0] = (int)(gunheliPower[0] - 1.2e-15f);
+				gunheliPower[0] = (int)(gunheliPower[0] - 1.2f);
 			
 					if(gunheliPower[0] == 0){
 						
@@ -716,7 +716,7 @@ public class PlayerRotation: MonoBehaviour{
 		}
 		public void heli41Hit() {
 			
-				gunheliPower[0] = (int)(gunheliPower[0] - 1.2e-15f);
+				gunheliPower[0] = (int)(gunheliPower[0] - 1.2f);
 			
 					if(gunheliPower[0] == 0){
 						
@@ -734,7 +734,7 @@ public class PlayerRotation: MonoBehaviour{
 		}
 		public void heli12Hit() {
 			
-				gunheliPower[0] = (int)(gunheliPower[0] - 1.2e-15f);
+				gunheliPower[0] = (int)(gunheliPower[0] - 1.2f);
 			
 					if(gunheliPower[0] == 0){
 						
@@ -749,7 +749,7 @@ public class PlayerRotation: MonoBehaviour{
 		}
 		public void heli22Hit() {
 			
-				gunheliPower[0] = (int)(gunheliPower[0] - 1.2e-15f);
+				gunheliPower[0] = (int)(gunheliPower[0] - 1.2f);
 			
 					if(gunheliPower[0] == 0){
 						
@@ -764,7 +764,7 @@ public class PlayerRotation: MonoBehaviour{
 		}
 		public void heli42Hit() {
 			
-				gunheliPower[0] = (int)(gunheliPower[0] - 1.2e-15f);
+				gunheliPower[0] = (int)(gunheliPower[0] - 1.2f);
 			
 					if(gunheliPower[0] == 0){
 						

@@ -20,7 +20,7 @@ public class backgroudmusiconterrain : MonoBehaviour {
 	
 	public void Update () {
 		
-		if(PlayerPrefs.GetString("Music Status") == "True" && playterrainmusic){
+		if(PlayerPrefs.GetString("Music On") == "True" && playterrainmusic){
 		 
 			Debug.Log("Play battle music");
 		    audio.PlayOneShot(backgroudnsound);

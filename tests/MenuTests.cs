@@ -133,4 +133,21 @@ public class OtherMenuTests : Play {
 		Frames(1);
 		Assert.False(off.activeSelf);
 	}
+
+	// The battle music and the helicopters' music each start once every 8 s while their setting is on.
+	[Fact]
+	public void BattleMusicRepeatsEveryEightSeconds () {
+		PlayerPrefs.SetString("Music On", "True");
+		PlayerPrefs.SetString("Sound Status", "True");
+		Scene(() => {
+			new GameObject("Terrain", typeof(AudioSource)).AddComponent<backgroudmusiconterrain>().backgroudnsound = Scenes.Clip("battle");
+			var heli = new GameObject("Heli", typeof(AudioSource)).AddComponent<HeliMainWingSpinMachineGun>();
+			heli.backFan = Make("BackFan");
+			heli.topfan = Make("TopFan");
+			heli.helimusic = Scenes.Clip("helimusic");
+		});
+		Seconds(17);
+		Assert.Equal(3, Count("sound battle"));
+		Assert.Equal(3, Count("sound helimusic"));
+	}
 }
