@@ -18,12 +18,18 @@ public class CameraMove : MonoBehaviour {
 	
 	void Update () {
 		if (isTrigger==true) {
+			// From the first waypoint to the second at speed units a second.
+			float fracJourney = (Time.time - startTime) * speed / journeyLength;
+			transform.position = Vector3.Lerp(waypoint[0], waypoint[1], fracJourney);
 			}
 	}
 	
 	void OnGUI() {
 		// Sizes are screen fractions: at 1920x1080 the button is 192x54 at (192,108).
-		if(GUI.Button(new Rect(Screen.width*0.1f,Screen.height*0.1f,Screen.width*0.1f,Screen.height*0.05f),"Move Camera"))
+		if(GUI.Button(new Rect(Screen.width*0.1f,Screen.height*0.1f,Screen.width*0.1f,Screen.height*0.05f),"Move Camera")) {
 			isTrigger=true;
+			startTime = Time.time;
+			journeyLength = Vector3.Distance(waypoint[0], waypoint[1]);
+		}
 		}
 }

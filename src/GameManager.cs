@@ -133,8 +133,11 @@ public class GameManager : MonoBehaviour
 	}
 	public void Start () 
 	{
-		// clockFG is only assigned in loadResources, so that must run before Start.
+		loadResources();                       //clockFG is assigned there
 		clockFGMaxWidth = clockFG.width;       //health texture
+		// Input.mousePosition and touches count y from the bottom, GUI from the top: this covers
+		// the fire texture drawn at SH*0.7, as PlayerRotation's does.
+		rectFire = new Rect(SW-SH*0.237f,SH-(SH*0.90f),SH*0.216f,SH*0.216f);
 		currentHealth = 20;                    //current health value
 		btnHealthWidth = (int)(SH *0.332f);    //health bar width
 		btnHealthHeight = (int)(SH *0.043f);   //health bar height
@@ -151,6 +154,11 @@ public class GameManager : MonoBehaviour
 		clockBG = (Texture)Resources.Load("clockBG", typeof(Texture));				//health bar texture
 		clockFG = (Texture)Resources.Load("clockFG", typeof(Texture));				//health bar texture
 		texBG   = (Texture)Resources.Load("texBG", typeof(Texture));  
+		targetPointer = (Texture)Resources.Load("targetPointer", typeof(Texture));	//main target pointer
+		texPause = (Texture)Resources.Load("texPause", typeof(Texture));			//pause button
+		texResume = (Texture)Resources.Load("texResume", typeof(Texture));			//pause dialog buttons
+		texRestart = (Texture)Resources.Load("texRestart", typeof(Texture));
+		texMenu = (Texture)Resources.Load("texMenu", typeof(Texture));
  	}
 	public void LateUpdate()
 	{
@@ -203,9 +211,51 @@ public class GameManager : MonoBehaviour
 	}
 	public void DrawPauseDialog()
 	{
+		GUI.DrawTexture(new Rect(0,0, SW,SH), texBG);
+		GUI.Label(new Rect(Screen.width*0.38f,Screen.height*0.15f,Screen.height*0.583f,(Screen.height*0.096f)),"Paused",guiSkin.customStyles[2]);
+		if(GUI.Button(new Rect((SW*0.270f),(SH*0.4f),(SH*0.25f),(SH*0.196f)),texResume, guiSkin.customStyles[0]))		//resume undoes the pause button
+		{
+			isPause = false;
+			AudioListener.volume = 1;
+		}
+		// isPause is static, so it is cleared before a level loads.
+		if(GUI.Button(new Rect((SW*0.45f),(SH*0.4f),(SH*0.25f),(SH*0.196f)),texRestart, guiSkin.customStyles[0]))		//restart
+		{
+			isPause = false;
+			AudioListener.volume = 1;
+			Application.LoadLevel (1);
+		}
+		if(GUI.Button(new Rect((SW*0.63f),(SH*0.4f),(SH*0.25f),(SH*0.196f)),texMenu, guiSkin.customStyles[0]))			//menu
+		{
+			isPause = false;
+			AudioListener.volume = 1;
+			Application.LoadLevel (0);
+		}
 	}
 	public void BreathSound()
 	{
+		// Each warning plays once, when health has fallen by 30, 50, 70 and 90.
+		bool isSoundOn = PlayerPrefs.GetString ("SoundOn") == "True";
+		if(!isHealthFirstSoundPlay && MAX_HEALTH <= INITIAL_HEALTH - 30)
+		{
+			isHealthFirstSoundPlay = true;
+			if(isSoundOn) audio.PlayOneShot(powerThirtydownOhManSound);
+		}
+		if(!isHealthSecondSoundPlay && MAX_HEALTH <= INITIAL_HEALTH - 50)
+		{
+			isHealthSecondSoundPlay = true;
+			if(isSoundOn) audio.PlayOneShot(powerDownFityFireassisSound);
+		}
+		if(!isHealthThirdSoundPlay && MAX_HEALTH <= INITIAL_HEALTH - 70)
+		{
+			isHealthThirdSoundPlay = true;
+			if(isSoundOn) audio.PlayOneShot(powerDownSeventySound);
+		}
+		if(!isHealthForthSoundPlay && MAX_HEALTH <= INITIAL_HEALTH - 90)
+		{
+			isHealthForthSoundPlay = true;
+			if(isSoundOn) audio.PlayOneShot(powerDownNintyblowSound);
+		}
 	}
 	public void DrawGamePlayGUI()												// gameplaying gui scripts
 	{
@@ -292,7 +342,22 @@ public class GameManager : MonoBehaviour
 		}
 	}	
 	public void BulletFire()
-	{}
+	{
+		// One shot: the flash at the gun, its sound, and a ray from the screen centre that leaves
+		// the surface's effect where it lands.
+		var gunEffectInstance = Instantiate(gunFireFlame, gunFireFlamePos.transform.position, gunFireFlamePos.transform.rotation);
+		Destroy (gunEffectInstance, 0.1f);
+		if (PlayerPrefs.GetString ("SoundOn") == "True") audio.PlayOneShot(FireSound);
+		if (Physics.Raycast (Camera.main.ViewportPointToRay (new Vector3(0.5f, 0.5f, 0)), out hit))
+		{
+			GameObject effect = null;
+			if (hit.collider.tag == "Terrain") effect = prefebTerrain;
+			if (hit.collider.tag == "watereffects") effect = waterEffect;
+			if (hit.collider.tag == "metalthings") effect = metalEffect;
+			if (hit.collider.tag == "Concrete") effect = concreteEffect;
+			if (effect) Destroy (Instantiate(effect, hit.point, transform.rotation), 0.75f);
+		}
+	}
 	public void  ReloadWeapon()												//not used
 	{}
 	public void Main ()

@@ -87,7 +87,16 @@ public class HeliMainWingSpinMachineGun : MonoBehaviour {
 		}
 	}
 
+	// Called each frame that the helicopters face the player: the flash shows, and goes out a
+	// moment after the last call.
 	public virtual void  blink (){
+		heliMuzzelFlash.SetActive(true);
+		CancelInvoke("hideMuzzelFlash");
+		Invoke("hideMuzzelFlash", 0.1f);
+	}
+
+	public virtual void  hideMuzzelFlash (){
+		heliMuzzelFlash.SetActive(false);
 	}
 
 }

@@ -150,4 +150,20 @@ public class OtherMenuTests : Play {
 		Assert.Equal(3, Count("sound battle"));
 		Assert.Equal(3, Count("sound helimusic"));
 	}
+
+	[Fact]
+	public void MoveCameraGoesFromTheFirstWaypointToTheSecond () {
+		GameObject cam = null;
+		Scene(() => {
+			Scenes.Make("CameraWaypoint1", null, new Vector3(0, 1, 0));
+			Scenes.Make("CameraWaypoint2", null, new Vector3(10, 1, 0));
+			cam = Make("Camera");
+			cam.AddComponent<CameraMove>().speed = 5;
+		});
+		Press("Move Camera");
+		Seconds(1);
+		Assert.Equal(5, cam.transform.position.x, 0.2);
+		Seconds(2);
+		Assert.Equal(new Vector3(10, 1, 0), cam.transform.position);
+	}
 }
