@@ -84,4 +84,143 @@ public class BattleTests : Play {
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.NotSame(waves, Find<HeliInstantiate>());
 	}
+
+	// Each frame that the fire button is held: two bullets, two flashes, the guns' animation and
+	// sound; shells at most every 0.15 s.
+	[Fact]
+	public void HoldingFireShootsTheMachineGuns () {
+		PlayerPrefs.SetString("SoundOn", "True");
+		Hold(FireX, FireY, 3);
+		Assert.Equal(3, Count("sound FireSound"));
+		Assert.Equal(3, Count("animation Shoot on GunLeft"));
+		Assert.Equal(6, Engine.SceneObjects().Count(g => g.name == "Bullet(Clone)"));
+		Assert.Equal(6, Engine.SceneObjects().Count(g => g.name == "Gun Flash(Clone)"));
+		Assert.Equal(2, Engine.SceneObjects().Count(g => g.name == "Shell(Clone)"));
+		Assert.All(Engine.SceneObjects().Where(g => g.name == "Bullet(Clone)"), b => Assert.True(b.rigidbody.velocity.z > 1));
+	}
+
+	[Fact]
+	public void TheRocketLauncherFiresOneRocketThenReloads () {
+		Press("texRL");
+		Assert.True(turret.SPlayerProperties.RL.activeSelf);
+		Assert.False(turret.SPlayerProperties.GunMachine.activeSelf);
+		Hold(FireX, FireY, 10);
+		GameObject rocket = Engine.SceneObjects().Single(g => g.name == "Rocket(Clone)");
+		Assert.True(rocket.rigidbody.velocity.z > 50);
+		Assert.False(turret.rlRocket.activeSelf);
+		Seconds(1);
+		Assert.True(turret.rlRocket.activeSelf);
+		Press("texSecGun");
+		Assert.True(turret.SPlayerProperties.GunMachine.activeSelf);
+		Assert.False(turret.SPlayerProperties.RL.activeSelf);
+	}
+
+	[Fact]
+	public void EscapePausesAndThePauseMenuResumesOrGoesToTheMenu () {
+		Key(KeyCode.Escape);
+		Frames(1);
+		Assert.True(Shows("Paused"));
+		Assert.False(turret.wayPoint.activeSelf);
+		Press("texResume");
+		Assert.False(turret.isPause);
+		Assert.True(turret.wayPoint.activeSelf);
+		Press("texPause");
+		Assert.True(turret.isPause);
+		Press("texMenu");
+		Assert.Equal(0, Application.loadedLevel);
+		Assert.NotNull(Find<mainmenuscript>());
+	}
+
+	[Fact]
+	public void AtZeroHealthTheGameIsOver () {
+		PlayerProperties.playerHealth = 0;
+		Frames(1);
+		Assert.True(Shows("Game Over"));
+		Assert.Null(Button("texPause"));
+		Assert.False(turret.SPlayerProperties.GunMachine.activeSelf);
+		Press("texRestart");
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.NotSame(turret, Find<PlayerRotation>());
+	}
+
+	// Dragging turns the turret, 20 pixels a degree; up and down stop at 20 degrees. A drag on the
+	// right 15% of the screen, or while paused, leaves it be.
+	[Fact]
+	public void DraggingTurnsTheTurretWithinItsLimits () {
+		var look = Find<MouseLock>();
+		Drag(600, 700, -200, -600, 20);
+		Assert.Equal(-10, look.rotationX, 3);
+		Assert.Equal(20, look.rotationY, 3);
+		Assert.Equal(new Vector3(340, 350, 0), turret.transform.eulerAngles);
+		Drag(1150, 400, 200, 0, 20);
+		turret.isPause = true;
+		Drag(600, 400, 200, 0, 20);
+		Assert.Equal(-10, look.rotationX, 3);
+	}
+}
+
+public class PlayerPropertiesTests : Play {
+	[Fact]
+	public void StartsFullTheOrbDrainsHealthAndResetRefills () {
+		PlayerProperties player = null;
+		Scene(() => player = Make("Player").AddComponent<PlayerProperties>());
+		Assert.Equal(new[] { 30, 0, 0 }, new[] { player.playerAmmos, player.playerArmorPower, player.playerGernadesHave });
+		Assert.Equal(100, PlayerProperties.playerHealth);
+		OrbController.isFire = true;
+		Frames(10);
+		Assert.Equal(99, PlayerProperties.playerHealth, 3);
+		player.playerAmmos = 3;
+		player.resetPlayerProperties();
+		Assert.Equal(30, player.playerAmmos);
+		Assert.Equal(100, PlayerProperties.playerHealth);
+	}
+}
+
+public class RotateTowardsTests : Play {
+	// Two radians a second at most, so a quarter turn takes about 0.8 s of calls.
+	[Fact]
+	public void TurnsTowardTheTargetByABoundedStep () {
+		Scene(() => { });
+		GameObject target = Scenes.Make("Target", null, new Vector3(10, 0, 0)), turning = Make("Turning");
+		RotatetowardsTarget.rotateTowardPoint(target, turning);
+		Assert.Equal(2f / 60 * Mathf.Rad2Deg, turning.transform.eulerAngles.y, 2);
+		for (int i = 0; i < 47; i++) RotatetowardsTarget.rotateTowardPoint(target, turning);
+		Assert.Equal(Vector3.right, turning.transform.forward);
+	}
+}
+
+// The fitscripts' first helicopter spawns (at 10 s and 2 s), flies to its spawn point, turns to
+// the player and shoots GameController's health (0.13 and 1 a frame).
+public class FitscriptTests : Play {
+	[Theory]
+	[InlineData(typeof(HeliInstantiate_fitscript), 10, 0.13f)]
+	[InlineData(typeof(jetsInstantiate_fitscript), 2, 1f)]
+	public void TheFirstHelicopterSpawnsFliesAndShoots (System.Type script, float spawnTime, float damage) {
+		GameController.playerHealth = 1000;
+		GameObject heli = null;
+		Scene(() => {
+			var player = Scenes.Make("Player", null, Vector3.zero, "Player");
+			player.AddComponent<SphereCollider>().radius = 1;
+			Scenes.Make("Main Camera", player.transform, Vector3.zero, "MainCamera").AddComponent<Camera>();
+			heli = Scenes.Make("Heli", null, new Vector3(0, 10, 100));
+			heli.AddComponent<AudioSource>();
+			heli.SetActive(false);
+			dynamic waves = Make("Waves").AddComponent(script);
+			waves.Player = player;
+			waves.heliGunPos = heli;
+			waves.wayPoint1 = new[] { heli };
+			waves.wayPoint2 = new[] { Make("Heli 2.1"), Make("Heli 2.2") };
+			waves.HeliSpawn = Enumerable.Range(0, 6).Select(i => Scenes.Make("Spawn" + i, null, new Vector3(i * 5, 10, 40))).ToArray();
+			waves.mySkin = Scenes.Skin();
+		});
+		Seconds(spawnTime - 0.1f);
+		Assert.False(heli.activeSelf);
+		Seconds(0.2f);
+		Assert.True(heli.activeSelf);
+		Seconds(1);
+		Assert.True(GameController.playerHealth < 1000);
+		float health = GameController.playerHealth;
+		Frames(10);
+		Assert.Equal(health - 10 * damage, GameController.playerHealth, 1);
+	}
 }

@@ -64,9 +64,13 @@ public abstract class Play {
 		return GUI.Calls.Any(c => c.text == what || c.texture == what || c.style == what);
 	}
 
-	protected static void Hold (float x, float y, int frames) {
+	protected static void Hold (float x, float y, int frames) { Drag(x, y, 0, 0, frames); }
+
+	// Holds the pointer for that many frames while it moves evenly by dx, dy, then lets go.
+	protected static void Drag (float x, float y, float dx, float dy, int frames) {
 		for (int i = 0; i < frames; i++) {
-			Input.Hold(x, y);
+			float done = frames > 1 ? i / (frames - 1f) : 0;
+			Input.Hold(x + dx * done, y + dy * done);
 			Engine.Frame();
 		}
 		Input.Release();

@@ -35,12 +35,14 @@ namespace UnityEngine {
 		}
 
 		public static Object Instantiate (Object original) {
+			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			Transform t = original is GameObject ? ((GameObject)original).transform : ((Component)original).transform;
 			return Instantiate(original, t.position, t.rotation);
 		}
 		// Copies the whole GameObject with its children and components; references that pointed
 		// inside the original point at the copy.
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {
+			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject source = original is GameObject ? (GameObject)original : ((Component)original).gameObject;
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = CopyTree(source, null, map);
