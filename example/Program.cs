@@ -23,12 +23,9 @@ public static class Program {
 			if (words.Length == 0) continue;
 			if (words[0] == "quit") break;
 			Console.WriteLine("> " + line.Trim());
-			try {
-				if (!Command(words[0], words.Skip(1).Select(w => float.Parse(w == "" ? "0" : w)).ToArray(), words)) {
-					Console.WriteLine(Usage);
-					continue;
-				}
-			} catch (FormatException) {
+			float number;
+			float[] numbers = words.Skip(1).Select(w => float.TryParse(w, out number) ? number : float.NaN).ToArray();
+			if (!Command(words[0], numbers, words)) {
 				Console.WriteLine(Usage);
 				continue;
 			}
@@ -37,6 +34,7 @@ public static class Program {
 	}
 
 	static bool Command (string name, float[] n, string[] words) {
+		if (name != "key" && n.Any(float.IsNaN)) return false;
 		switch (name) {
 		case "wait" when n.Length == 1:
 			Engine.Run(n[0]);
