@@ -80,6 +80,7 @@ public class BattleTests : Play {
 			Press("texResume");
 		}
 		Assert.True(Shows("Congratulations"));
+		Assert.Empty(Engine.Errors);
 		Press("texResume");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.NotSame(waves, Find<HeliInstantiate>());

@@ -235,7 +235,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+	public enum RuntimePlatform { WindowsEditor = 7, LinuxPlayer = 13 }
 
 	public static class Debug {
 		public static void Log (object message) { Engine.Report("log " + message); }

@@ -11,13 +11,9 @@ namespace UnityEngine {
 		UpArrow = 273, DownArrow, RightArrow, LeftArrow
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-
 	public struct Touch {
 		public Vector2 position;
 		public Vector2 deltaPosition;
-		public TouchPhase phase;
-		public int fingerId;
 	}
 
 	public static class Screen {
@@ -66,10 +62,7 @@ namespace UnityEngine {
 		public static int touchCount { get { return held ? 1 : 0; } }
 		public static Touch GetTouch (int index) {
 			if (index >= touchCount) throw new System.ArgumentException("Index out of bounds.");
-			return new Touch {
-				position = mousePosition, deltaPosition = delta,
-				phase = pressedThisFrame ? TouchPhase.Began : delta.x != 0 || delta.y != 0 ? TouchPhase.Moved : TouchPhase.Stationary
-			};
+			return new Touch { position = mousePosition, deltaPosition = delta };
 		}
 	}
 }

@@ -34,11 +34,6 @@ namespace UnityEngine {
 			Engine.pendingDestroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
 		}
 
-		public static Object Instantiate (Object original) {
-			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
-			Transform t = original is GameObject ? ((GameObject)original).transform : ((Component)original).transform;
-			return Instantiate(original, t.position, t.rotation);
-		}
 		// Copies the whole GameObject with its children and components; references that pointed
 		// inside the original point at the copy.
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {
@@ -116,7 +111,6 @@ namespace UnityEngine {
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
-		public GameObject () : this("New Game Object") { }
 		public GameObject (string name, params Type[] components) {
 			this.name = name;
 			transform = new Transform { gameObject = this };
@@ -251,10 +245,7 @@ namespace UnityEngine {
 
 		public Quaternion localRotation { get { return local; } set { local = value.Normalized(); } }
 
-		public Transform parent {
-			get { return parentTransform; }
-			set { SetParent(value, true); }
-		}
+		public Transform parent { get { return parentTransform; } }
 		public void SetParent (Transform newParent, bool worldPositionStays) {
 			Vector3 p = position;
 			Quaternion r = rotation;
@@ -266,8 +257,6 @@ namespace UnityEngine {
 			}
 			if (worldPositionStays) { position = p; rotation = r; }
 		}
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild (int index) { return children[index]; }
 
 		public Vector3 position {
 			get { return parentTransform == null ? localPosition : parentTransform.position + parentTransform.rotation * localPosition; }

@@ -39,7 +39,7 @@ namespace UnityEngine {
 	public class CharacterController : SphereCollider { }
 
 	public class BoxCollider : Collider {
-		public Vector3 size = Vector3.one;
+		public Vector3 size = new Vector3(1, 1, 1);
 
 		Vector3 ToLocal (Vector3 p) { return Quaternion.Inverse(transform.rotation) * (p - worldCenter); }
 		internal override bool Contains (Vector3 point) {
@@ -92,8 +92,6 @@ namespace UnityEngine {
 	public class Collision {
 		public GameObject gameObject { get; internal set; }
 		public Collider collider { get; internal set; }
-		public Transform transform { get { return gameObject.transform; } }
-		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 	}
 
 	public struct RaycastHit {
@@ -101,7 +99,6 @@ namespace UnityEngine {
 		public Vector3 normal;
 		public float distance;
 		public Collider collider;
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public static class Physics {
