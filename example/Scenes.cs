@@ -35,8 +35,6 @@ public static class Scenes {
 	// helicopters fly between ten spawn points in front of it.
 	static void Battle () {
 		GUISkin skin = Skin();
-		var ground = Make("Ground", null, new Vector3(0, -1, 0), "Terrain");
-		ground.AddComponent<BoxCollider>().size = new Vector3(400, 2, 400);
 
 		GameObject explosion = Effect("Explosion"), smallExplosion = Effect("Small Explosion");
 		var bulletPrefab = Engine.Asset(new GameObject("Bullet", typeof(Rigidbody)));

@@ -77,7 +77,7 @@ namespace UnityEngine {
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					object value = f.GetValue(c);
 					if (value is Object && map.ContainsKey((Object)value)) f.SetValue(c, map[(Object)value]);
-					else if (value is Array && f.Name != "components") {
+					else if (value is Array) {
 						var array = (Array)((Array)value).Clone();
 						for (int i = 0; i < array.Length; i++) {
 							var item = array.GetValue(i) as Object;
@@ -144,6 +144,11 @@ namespace UnityEngine {
 			foreach (Component c in components)
 				if (c is MonoBehaviour) ((MonoBehaviour)c).coroutines.Clear();
 			foreach (Transform child in transform.children) if (child.gameObject.activeSelf) child.gameObject.Deactivated();
+		}
+
+		internal void SetAsset (bool asset) {
+			isAsset = asset;
+			foreach (Transform child in transform.children) child.gameObject.SetAsset(asset);
 		}
 
 		public Component GetComponent (Type type) {
@@ -286,13 +291,6 @@ namespace UnityEngine {
 				if (t == null) return null;
 			}
 			return t;
-		}
-	}
-
-	static class AssetMarks {
-		internal static void SetAsset (this GameObject g, bool asset) {
-			g.isAsset = asset;
-			foreach (Transform child in g.transform.children) child.gameObject.SetAsset(asset);
 		}
 	}
 
