@@ -67,7 +67,7 @@ public static class Program {
 
 	// Pressed for a frame, let go on the next (where a GUI button takes the click), then one more
 	// frame so that the screen shows what it did.
-	static void Tap (float x, float y) {
+	public static void Tap (float x, float y) {
 		Input.Hold(x, y);
 		Engine.Frame();
 		Input.Release();
@@ -75,7 +75,8 @@ public static class Program {
 		Engine.Frame();
 	}
 
-	static void Drag (float x, float y, float dx, float dy, float seconds) {
+	// Holds the pointer at X,Y while it moves evenly by DX,DY, then lets go for a frame.
+	public static void Drag (float x, float y, float dx, float dy, float seconds) {
 		int frames = Math.Max(1, (int)Math.Round(seconds * Engine.FramesPerSecond));
 		for (int i = 0; i < frames && !Engine.QuitRequested; i++) {
 			Input.Hold(x + dx * i / Math.Max(1, frames - 1), y + dy * i / Math.Max(1, frames - 1));

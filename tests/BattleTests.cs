@@ -149,13 +149,13 @@ public class BattleTests : Play {
 	[Fact]
 	public void DraggingTurnsTheTurretWithinItsLimits () {
 		var look = Find<MouseLock>();
-		Drag(600, 700, -200, -600, 20);
+		Program.Drag(600, 700, -200, -600, 20f / 60);
 		Assert.Equal(-10, look.rotationX, 3);
 		Assert.Equal(20, look.rotationY, 3);
 		Assert.Equal(new Vector3(340, 350, 0), turret.transform.eulerAngles);
-		Drag(1150, 400, 200, 0, 20);
+		Program.Drag(1150, 400, 200, 0, 20f / 60);
 		turret.isPause = true;
-		Drag(600, 400, 200, 0, 20);
+		Program.Drag(600, 400, 200, 0, 20f / 60);
 		Assert.Equal(-10, look.rotationX, 3);
 	}
 }

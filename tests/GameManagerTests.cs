@@ -69,9 +69,9 @@ public class GameManagerTests : Play {
 	[Fact]
 	public void TheSniperButtonZooms () {
 		GUI.Call sniper = GUI.Calls.Single(c => c.kind == "button" && c.texture == null);
-		Tap(sniper.rect.x + 1, sniper.rect.y + 1);
+		Program.Tap(sniper.rect.x + 1, sniper.rect.y + 1);
 		Assert.Equal(10, manager.camera.fieldOfView);
-		Tap(sniper.rect.x + 1, sniper.rect.y + 1);
+		Program.Tap(sniper.rect.x + 1, sniper.rect.y + 1);
 		Assert.Equal(40, manager.camera.fieldOfView);
 	}
 

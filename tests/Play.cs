@@ -41,19 +41,11 @@ public abstract class Play {
 
 	protected static void Frames (int n) { for (int i = 0; i < n; i++) Engine.Frame(); }
 
-	protected static void Tap (float x, float y) {
-		Input.Hold(x, y);
-		Engine.Frame();
-		Input.Release();
-		Engine.Frame();
-		Engine.Frame();
-	}
-
 	// Taps the middle of the last frame's button with that text, texture or style.
 	protected static void Press (string what) {
 		GUI.Call b = Button(what);
 		Assert.True(b != null, "no button " + what + " on the screen");
-		Tap(b.rect.x + b.rect.width / 2, b.rect.y + b.rect.height / 2);
+		Program.Tap(b.rect.x + b.rect.width / 2, b.rect.y + b.rect.height / 2);
 	}
 
 	protected static GUI.Call Button (string what) {
@@ -64,18 +56,8 @@ public abstract class Play {
 		return GUI.Calls.Any(c => c.text == what || c.texture == what || c.style == what);
 	}
 
-	protected static void Hold (float x, float y, int frames) { Drag(x, y, 0, 0, frames); }
-
-	// Holds the pointer for that many frames while it moves evenly by dx, dy, then lets go.
-	protected static void Drag (float x, float y, float dx, float dy, int frames) {
-		for (int i = 0; i < frames; i++) {
-			float done = frames > 1 ? i / (frames - 1f) : 0;
-			Input.Hold(x + dx * done, y + dy * done);
-			Engine.Frame();
-		}
-		Input.Release();
-		Engine.Frame();
-	}
+	// Holds the pointer still at X,Y for that many frames, then lets go (the example's drag).
+	protected static void Hold (float x, float y, int frames) { Program.Drag(x, y, 0, 0, (float)frames / Engine.FramesPerSecond); }
 
 	protected static void Key (KeyCode key) {
 		Input.PressKey(key);
