@@ -159,6 +159,8 @@ public class GameManager : MonoBehaviour
 		texResume = (Texture)Resources.Load("texResume", typeof(Texture));			//pause dialog buttons
 		texRestart = (Texture)Resources.Load("texRestart", typeof(Texture));
 		texMenu = (Texture)Resources.Load("texMenu", typeof(Texture));
+		texSnipper = (Texture)Resources.Load("texSnipper", typeof(Texture));				//sniper button
+		texsnipperPointer = (Texture)Resources.Load("texsnipperPointer", typeof(Texture));	//sniper scope
  	}
 	public void LateUpdate()
 	{
@@ -195,7 +197,6 @@ public class GameManager : MonoBehaviour
 		{
 			DrawGamePlayGUI();
 		}
-		// Heli audio is switched off while paused, and nothing in this class turns it back on.
 		if(isPause && currentHealth > 0)
 		{
             heliAudio.SetActive(false);
@@ -217,6 +218,7 @@ public class GameManager : MonoBehaviour
 		{
 			isPause = false;
 			AudioListener.volume = 1;
+			heliAudio.SetActive(true);
 		}
 		// isPause is static, so it is cleared before a level loads.
 		if(GUI.Button(new Rect((SW*0.45f),(SH*0.4f),(SH*0.25f),(SH*0.196f)),texRestart, guiSkin.customStyles[0]))		//restart

@@ -57,9 +57,11 @@ public class GameManagerTests : Play {
 		Assert.True(GameManager.isPause);
 		Assert.Equal(0, AudioListener.volume);
 		Assert.True(Shows("Paused"));
+		Assert.False(manager.heliAudio.activeSelf);
 		Press("texResume");
 		Assert.False(GameManager.isPause);
 		Assert.Equal(1, AudioListener.volume);
+		Assert.True(manager.heliAudio.activeSelf);
 		Press("texPause");
 		Press("texMenu");
 		Assert.Contains("load level 0", Engine.Events);
@@ -68,10 +70,10 @@ public class GameManagerTests : Play {
 
 	[Fact]
 	public void TheSniperButtonZooms () {
-		GUI.Call sniper = GUI.Calls.Single(c => c.kind == "button" && c.texture == null);
-		Program.Tap(sniper.rect.x + 1, sniper.rect.y + 1);
+		Press("texSnipper");
 		Assert.Equal(10, manager.camera.fieldOfView);
-		Program.Tap(sniper.rect.x + 1, sniper.rect.y + 1);
+		Assert.True(Shows("texsnipperPointer"));
+		Press("texSnipper");
 		Assert.Equal(40, manager.camera.fieldOfView);
 	}
 
