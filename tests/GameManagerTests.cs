@@ -13,7 +13,7 @@ public class GameManagerTests : Play {
 		GameManager gm = null;
 		Scene(() => {
 			var wall = Scenes.Make("Wall", null, new Vector3(0, 0, 20), "Terrain");
-			wall.AddComponent<BoxCollider>().size = new Vector3(40, 40, 2);
+			wall.AddComponent<SphereCollider>().radius = 1;
 			gm = new GameObject("Player", typeof(AudioSource), typeof(Camera)) { tag = "MainCamera" }.AddComponent<GameManager>();
 			gm.guiSkin = Scenes.Skin();
 			gm.smoke = Make("Smoke");

@@ -125,7 +125,7 @@ public class RocketTests : Play {
 			shell.explosionSound = Scenes.Clip("boom");
 			shell.drums1 = drum = Make("Drum1");
 			target = Scenes.Make("Target", null, new Vector3(0, 0, 5), tag);
-			target.AddComponent<BoxCollider>().size = new Vector3(2, 2, 2);
+			target.AddComponent<SphereCollider>().radius = 1;
 		});
 		Frames(10);
 	}
@@ -166,7 +166,7 @@ public class CannonTests : Play {
 			shell.AddComponent<CannonBullet>().bulletspeed = 10;
 			shell.AddComponent<MIniTanksBulletCollision>();
 			var player = Scenes.Make("Player", null, new Vector3(0, 0, 10), "Player");
-			player.AddComponent<BoxCollider>().size = new Vector3(2, 2, 2);
+			player.AddComponent<SphereCollider>().radius = 1;
 		});
 		Seconds(0.5f);
 		Assert.Equal(5, shell.rigidbody.velocity.z, 0);

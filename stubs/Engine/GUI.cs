@@ -6,7 +6,7 @@ using System.IO;
 
 namespace UnityEngine {
 
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum ScaleMode { StretchToFill }
 
 	public class Texture : Object {
 		public int width { get; protected set; }
@@ -28,9 +28,7 @@ namespace UnityEngine {
 		public GUIStyle[] customStyles = new GUIStyle[0];
 	}
 
-	public class GUIText : Behaviour {
-		public string text = "";
-	}
+	public class GUIText : Behaviour { }
 
 	public static class GUI {
 		// One recorded call: "button", "label" or "texture", where, its text, its texture's name and
@@ -68,7 +66,6 @@ namespace UnityEngine {
 
 		public static bool Button (Rect position, string text) { return Button(position, text, null); }
 		public static bool Button (Rect position, string text, GUIStyle style) { Record("button", position, text, null, style); return Clicked(position); }
-		public static bool Button (Rect position, Texture image) { return Button(position, image, null); }
 		public static bool Button (Rect position, Texture image, GUIStyle style) { Record("button", position, "", image, style); return Clicked(position); }
 
 		public static void Label (Rect position, string text) { Record("label", position, text, null); }

@@ -10,8 +10,6 @@ namespace UnityEngine {
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
 
 		public static implicit operator Vector2 (Vector3 v) { return new Vector2(v.x, v.y); }
-		public static implicit operator Vector3 (Vector2 v) { return new Vector3(v.x, v.y, 0); }
-		public override string ToString () { return string.Format("({0:F1}, {1:F1})", x, y); }
 	}
 
 	public struct Vector3 {
@@ -45,7 +43,6 @@ namespace UnityEngine {
 			float m = v.magnitude;
 			return m > 1e-5f ? v / m : zero;
 		}
-		public void Normalize () { this = Normalize(this); }
 		public static float Dot (Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross (Vector3 a, Vector3 b) {
 			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);

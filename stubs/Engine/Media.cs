@@ -34,9 +34,9 @@ namespace UnityEngine {
 		public static void PlayClipAtPoint (AudioClip clip, Vector3 position) { Engine.Report("sound " + clip.name + " at " + position); }
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Once = 1, Loop = 2 }
 
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+	public enum PlayMode { StopAll = 4 }
 
 	public class AnimationClip : Object {
 		public float length { get; private set; }
@@ -112,11 +112,9 @@ namespace UnityEngine {
 		}
 	}
 
-	public class Renderer : Component {
-		public bool enabled = true;
-	}
+	public class Renderer : Component { }
 
-	public enum AndroidActivityIndicatorStyle { DontShow = -1, Large = 0, InversedLarge = 1, Small = 2, InversedSmall = 3 }
+	public enum AndroidActivityIndicatorStyle { Large = 0 }
 
 	public static class Handheld {
 		public static void SetActivityIndicatorStyle (AndroidActivityIndicatorStyle style) { }

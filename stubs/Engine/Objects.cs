@@ -26,7 +26,6 @@ namespace UnityEngine {
 		public static implicit operator bool (Object o) { return o != null; }
 		public override bool Equals (object o) { return o is Object ? this == (Object)o : o == null && destroyed; }
 		public override int GetHashCode () { return base.GetHashCode(); }
-		public override string ToString () { return name + " (" + GetType().Name + ")"; }
 
 		public static void Destroy (Object obj) { Destroy(obj, 0); }
 		public static void Destroy (Object obj, float t) {
@@ -187,10 +186,9 @@ namespace UnityEngine {
 		public GameObject gameObject { get; internal set; }
 
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
-		public Component GetComponent (Type type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T>(); }
 
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }

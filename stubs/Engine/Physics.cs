@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine's physics, kept plain: sphere and box colliders (a
-// CharacterController counts as a sphere), rays that return the nearest hit, rigid bodies that move
-// by their velocity (no gravity) and OnCollisionEnter on both objects when a body starts to overlap.
+// Stand-in for the Unity engine's physics, kept plain: sphere colliders (a CharacterController
+// counts as one), rays that return the nearest hit, rigid bodies that move by their velocity (no
+// gravity) and OnCollisionEnter on both objects when a body starts to overlap.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,10 +8,6 @@ using System.Linq;
 namespace UnityEngine {
 
 	public abstract class Collider : Component {
-		public bool enabled = true;
-		public Vector3 center = Vector3.zero;
-
-		internal Vector3 worldCenter { get { return transform.position + transform.rotation * center; } }
 		internal abstract bool Contains (Vector3 point);
 		internal abstract Vector3 ClosestPoint (Vector3 point);
 		// Distance along a unit direction to where the ray enters, with the surface normal there.
@@ -21,68 +17,32 @@ namespace UnityEngine {
 	public class SphereCollider : Collider {
 		public float radius = 0.5f;
 
-		internal override bool Contains (Vector3 point) { return (point - worldCenter).sqrMagnitude <= radius * radius; }
+		internal override bool Contains (Vector3 point) { return (point - transform.position).sqrMagnitude <= radius * radius; }
 		internal override Vector3 ClosestPoint (Vector3 point) {
-			Vector3 d = point - worldCenter;
-			return d.magnitude <= radius ? point : worldCenter + d.normalized * radius;
+			Vector3 d = point - transform.position;
+			return d.magnitude <= radius ? point : transform.position + d.normalized * radius;
 		}
 		internal override bool Intersect (Vector3 origin, Vector3 direction, out float distance, out Vector3 normal) {
-			Vector3 oc = origin - worldCenter;
+			Vector3 oc = origin - transform.position;
 			float b = Vector3.Dot(oc, direction), c = oc.sqrMagnitude - radius * radius;
 			float disc = b * b - c;
 			distance = -b - (float)Math.Sqrt(Math.Max(disc, 0));
-			normal = (origin + direction * distance - worldCenter).normalized;
+			normal = (origin + direction * distance - transform.position).normalized;
 			return disc >= 0 && distance >= 0;
 		}
 	}
 
 	public class CharacterController : SphereCollider { }
 
-	public class BoxCollider : Collider {
-		public Vector3 size = new Vector3(1, 1, 1);
-
-		Vector3 ToLocal (Vector3 p) { return Quaternion.Inverse(transform.rotation) * (p - worldCenter); }
-		internal override bool Contains (Vector3 point) {
-			Vector3 l = ToLocal(point);
-			return Math.Abs(l.x) <= size.x / 2 && Math.Abs(l.y) <= size.y / 2 && Math.Abs(l.z) <= size.z / 2;
-		}
-		internal override Vector3 ClosestPoint (Vector3 point) {
-			Vector3 l = ToLocal(point);
-			l = new Vector3(Mathf.Clamp(l.x, -size.x / 2, size.x / 2), Mathf.Clamp(l.y, -size.y / 2, size.y / 2), Mathf.Clamp(l.z, -size.z / 2, size.z / 2));
-			return worldCenter + transform.rotation * l;
-		}
-		internal override bool Intersect (Vector3 origin, Vector3 direction, out float distance, out Vector3 normal) {
-			Vector3 o = ToLocal(origin), d = Quaternion.Inverse(transform.rotation) * direction;
-			float[] os = { o.x, o.y, o.z }, ds = { d.x, d.y, d.z }, hs = { size.x / 2, size.y / 2, size.z / 2 };
-			float near = float.NegativeInfinity, far = float.PositiveInfinity;
-			int axis = 0;
-			for (int i = 0; i < 3; i++) {
-				if (Math.Abs(ds[i]) < 1e-9f) {
-					if (Math.Abs(os[i]) > hs[i]) { distance = 0; normal = Vector3.zero; return false; }
-					continue;
-				}
-				float t1 = (-hs[i] - os[i]) / ds[i], t2 = (hs[i] - os[i]) / ds[i];
-				if (Math.Min(t1, t2) > near) { near = Math.Min(t1, t2); axis = i; }
-				far = Math.Min(far, Math.Max(t1, t2));
-			}
-			var n = new float[3];
-			n[axis] = ds[axis] > 0 ? -1 : 1;
-			normal = transform.rotation * new Vector3(n[0], n[1], n[2]);
-			distance = near;
-			return near <= far && near >= 0;
-		}
-	}
-
-	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotation = 112, FreezePosition = 14, FreezeAll = 126 }
+	public enum RigidbodyConstraints { FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeAll = 126 }
 
 	public class Rigidbody : Component {
 		public Vector3 velocity = Vector3.zero;
-		public float mass = 1;
 		public RigidbodyConstraints constraints;
 		public bool freezeRotation;
 		internal Vector3 force = Vector3.zero;
 
-		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
+		public Vector3 position { get { return transform.position; } }
 
 		// As Unity's default force mode: the force changes the velocity over the next physics step.
 		public void AddForce (Vector3 force) { this.force += force; }
@@ -91,13 +51,11 @@ namespace UnityEngine {
 
 	public class Collision {
 		public GameObject gameObject { get; internal set; }
-		public Collider collider { get; internal set; }
 	}
 
 	public struct RaycastHit {
 		public Vector3 point;
 		public Vector3 normal;
-		public float distance;
 		public Collider collider;
 	}
 
@@ -108,7 +66,7 @@ namespace UnityEngine {
 
 		static IEnumerable<Collider> Colliders () {
 			return Engine.SceneObjects().Where(g => g.activeInHierarchy)
-				.SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled && !c.destroyed).ToList();
+				.SelectMany(g => g.components.OfType<Collider>()).Where(c => !c.destroyed).ToList();
 		}
 
 		public static bool Raycast (Ray ray, out RaycastHit hitInfo) {
@@ -128,7 +86,7 @@ namespace UnityEngine {
 				Vector3 normal;
 				if (c.Contains(origin) || !c.Intersect(origin, d, out distance, out normal) || distance > best) continue;
 				best = distance;
-				hitInfo = new RaycastHit { point = origin + d * distance, normal = normal, distance = distance, collider = c };
+				hitInfo = new RaycastHit { point = origin + d * distance, normal = normal, collider = c };
 			}
 			return hitInfo.collider != null;
 		}
@@ -137,7 +95,7 @@ namespace UnityEngine {
 			if (dt <= 0) return;
 			var bodies = Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody>()).ToList();
 			foreach (Rigidbody body in bodies) {
-				Vector3 v = body.velocity + body.force / body.mass * dt;
+				Vector3 v = body.velocity + body.force * dt;
 				body.force = Vector3.zero;
 				if ((body.constraints & RigidbodyConstraints.FreezePositionX) != 0) v.x = 0;
 				if ((body.constraints & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0;
@@ -151,7 +109,7 @@ namespace UnityEngine {
 			foreach (Rigidbody body in bodies)
 				foreach (Collider a in all.Where(c => c.gameObject == body.gameObject))
 					foreach (Collider b in all.Where(c => c.gameObject != body.gameObject)) {
-						if (!a.Contains(b.ClosestPoint(a.worldCenter)) && !b.Contains(a.ClosestPoint(b.worldCenter))) continue;
+						if (!a.Contains(b.ClosestPoint(a.transform.position)) && !b.Contains(a.ClosestPoint(b.transform.position))) continue;
 						var pair = a.id < b.id ? new KeyValuePair<Collider, Collider>(a, b) : new KeyValuePair<Collider, Collider>(b, a);
 						if (now.Add(pair) && !contacts.Contains(pair)) began.Add(pair);
 					}
@@ -165,7 +123,7 @@ namespace UnityEngine {
 
 		static void Collide (Collider self, Collider other) {
 			if (self.destroyed || other.destroyed) return;
-			var collision = new Collision { gameObject = other.gameObject, collider = other };
+			var collision = new Collision { gameObject = other.gameObject };
 			foreach (MonoBehaviour b in self.gameObject.components.OfType<MonoBehaviour>().ToList())
 				if (!b.destroyed) Engine.Call(b, "OnCollisionEnter", collision);
 		}
