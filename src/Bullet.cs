@@ -419,9 +419,9 @@ public class Bullet : MonoBehaviour
 
 
             }
-            // Any hit, including a same-tag collider, consumes the bullet, except while heliDepart
-            // is set.
-            if(HeliAIReturn.heliDepart == false)
+            // A hit that takes effect always consumes the bullet, so it can't strike again; one on a
+            // same-tag collider does so too, except while heliDepart is set.
+            if(HeliAIReturn.heliDepart == false || hit.collider.tag != gameObject.tag)
             Destroy(gameObject);
         }
     }

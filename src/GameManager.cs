@@ -35,6 +35,7 @@ public class GameManager : MonoBehaviour
 	int playerGunBurst = 30;						//gun initial count
 	int timeReload;									//reload timing
 	int DFireTime;									//fire time
+	int fireFrame;									//frame of the last shot
 	int countReload = 90;							//reload count
 	public AnimationClip DieAnim;					
 	public AnimationClip DieAnimSquat;
@@ -262,12 +263,12 @@ public class GameManager : MonoBehaviour
 	public void DrawGamePlayGUI()												// gameplaying gui scripts
 	{
 		float healthBarWidth;										
-		// While MAX_HEALTH equals 100, currentHealth is scaled by 10. With SH 1080, btnHealthWidth
-		// is 358, and the starting 20 gives 20/10*358/1.23 ≈ 582 px. After that MAX_HEALTH
-		// replaces currentHealth, so 50 gives ≈ 146 px.
+		// While MAX_HEALTH equals 100, the bar shows currentHealth against its starting 20. With SH
+		// 1080, btnHealthWidth is 358, and the starting 20 gives 20/20*358/1.23 ≈ 291 px, as a full
+		// MAX_HEALTH does. After that MAX_HEALTH replaces currentHealth, so 50 gives ≈ 146 px.
 		if(MAX_HEALTH == INITIAL_HEALTH)                                     //textures in gameplay (health bar value,drawing texture)
 		{
-			healthBarWidth = (currentHealth / 10 * btnHealthWidth) / 1.23f;
+			healthBarWidth = (currentHealth / 20 * btnHealthWidth) / 1.23f;
 		}                                                 					//health arm scale
 		else
 		{
@@ -313,7 +314,7 @@ public class GameManager : MonoBehaviour
 			else
 			{
 				// Each touch inside rectFire calls BulletFire, and OnGUI runs more than once a
-				// frame, so one frame can fire several times.
+				// frame; BulletFire fires once a frame all the same.
 				for(int i = 0 ; i < Input.touchCount ; i++)                                         //bullets fire with touches on device
 				{
 					if((rectFire.Contains (Input.GetTouch (i).position)) && Input.touchCount > 0)   //if ther is more then one touch
@@ -345,8 +346,10 @@ public class GameManager : MonoBehaviour
 	}	
 	public void BulletFire()
 	{
-		// One shot: the flash at the gun, its sound, and a ray from the screen centre that leaves
-		// the surface's effect where it lands.
+		// One shot a frame: the flash at the gun, its sound, and a ray from the screen centre that
+		// leaves the surface's effect where it lands.
+		if (Time.frameCount == fireFrame) return;
+		fireFrame = Time.frameCount;
 		var gunEffectInstance = Instantiate(gunFireFlame, gunFireFlamePos.transform.position, gunFireFlamePos.transform.rotation);
 		Destroy (gunEffectInstance, 0.1f);
 		if (PlayerPrefs.GetString ("SoundOn") == "True") audio.PlayOneShot(FireSound);

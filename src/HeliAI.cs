@@ -43,14 +43,14 @@ public class HeliAI : MonoBehaviour
         var direction = target.position - transform.position;
         direction.y -= verticalDistance; //bring it down a little
 
-        // Taking the component-wise minimum caps each axis step at maxMovementSpeed per second and
-        // also eases the step as the distance shrinks.
-        transform.position = transform.position + Vector3.Min(direction*Time.deltaTime,
-            direction.normalized*
+        // The step eases as the distance shrinks and is capped at maxMovementSpeed per second, in
+        // any direction.
+        transform.position = transform.position + Vector3.ClampMagnitude(direction*Time.deltaTime,
             maxMovementSpeed*Time.deltaTime);
         print(Vector3.Distance(target.position, gameObject.transform.position));
-        // Because the step shrinks with distance, reaching this 0.007 threshold can take a while.
-        if (Vector3.Distance(target.position, gameObject.transform.position) < 0.007f)
+        // Because the step shrinks with distance, reaching this 0.007 threshold of the point it
+        // heads for, verticalDistance below target, can take a while.
+        if (Vector3.Distance(target.position - Vector3.up*verticalDistance, gameObject.transform.position) < 0.007f)
         {
             rope.gameObject.SetActive(true);
         }

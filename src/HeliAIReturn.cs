@@ -20,8 +20,8 @@ public class HeliAIReturn : MonoBehaviour
 
     public virtual void Start()
     {
-        // Resetting heliDepart here lets bullets be destroyed on hit again until HeliAI sets the
-        // flag.
+        // Resetting heliDepart here lets bullets be destroyed on a same-tag hit again until HeliAI
+        // sets the flag.
         heliDepart = false;
     }
 
@@ -30,8 +30,7 @@ public class HeliAIReturn : MonoBehaviour
         var direction = target.position - transform.position;
         direction.y += verticalDistance;
 
-        transform.position = transform.position + Vector3.Min(direction*Time.deltaTime,
-            direction.normalized*
+        transform.position = transform.position + Vector3.ClampMagnitude(direction*Time.deltaTime,
             maxMovementSpeed*Time.deltaTime);
 
         // Cleared every frame, so the troop flag stays off while this component runs.

@@ -17,8 +17,7 @@ public class HeliBackWingSpin : MonoBehaviour
 
     public virtual void Update()
     {
-        // The fixed 180-degree turns on y and z are applied every frame, not scaled by time.
-        backFan.transform.Rotate(wingsSpeed * Time.deltaTime, 180, 180);
+        backFan.transform.Rotate(wingsSpeed * Time.deltaTime, 0, 0);
 
     }
 }

@@ -303,10 +303,9 @@ public class HeliInstantiate : MonoBehaviour
         {
             if (hit.collider.tag == "Player" || hit.collider.tag == "Untagged")
             {
-                // Applied once per Shoot call, and Shoot runs every frame while facing the player,
-                // so damage scales with frame rate: at 60 fps that is 6 health per second per call
-                // site.
-                PlayerProperties.playerHealth -= 0.1f;
+                // Shoot runs every frame while facing the player; scaled by the frame's time, each
+                // call site costs 6 health per second at any frame rate.
+                PlayerProperties.playerHealth -= 6f * Time.deltaTime;
             }
             Vector3 inDirection = hit.point - transform.position;
             Vector3 vector2 = Vector3.Reflect(inDirection, hit.normal);
@@ -507,9 +506,11 @@ public class HeliInstantiate : MonoBehaviour
         // A magnitude delta of 0 keeps the forward vector's length, so LookRotation gets a valid
         // direction.
         Vector3 forward = Vector3.RotateTowards(wayPoint1[0].transform.forward, rhs, maxRadiansDelta, 0f);
-        // The first helicopter is turned every call regardless of wave flags.
+        // The first helicopter is turned every call regardless of wave flags, and shoots only
+        // while it is up; so does each helicopter below.
         wayPoint1[0].transform.rotation = Quaternion.LookRotation(forward);
-        Shoot();
+        if (wayPoint1[0].activeSelf)
+            Shoot();
         //second helicopter
         if (isWayPointClear1 && !isWayPointClear2)
         {
@@ -519,7 +520,8 @@ public class HeliInstantiate : MonoBehaviour
                 maxRadiansDelta = 2f * Time.deltaTime;
                 forward = Vector3.RotateTowards(wayPoint2[i].transform.forward, rhs, maxRadiansDelta, 0f);
                 wayPoint2[i].transform.rotation = Quaternion.LookRotation(forward);
-                Shoot();
+                if (wayPoint2[i].activeSelf)
+                    Shoot();
             }
         }
         //third
@@ -532,7 +534,7 @@ public class HeliInstantiate : MonoBehaviour
                 forward = Vector3.RotateTowards(wayPoint3[i].transform.forward, rhs, maxRadiansDelta, 0f);
                 wayPoint3[i].transform.rotation = Quaternion.LookRotation(forward);
                 // Firing in wave three depends on the static shoot3 counter being non-zero.
-                if (shoot3 != 0)
+                if (shoot3 != 0 && wayPoint3[i].activeSelf)
                 {
                     Shoot();
                     MonoBehaviour.print("Shoot Calling");
@@ -611,12 +613,14 @@ public class HeliInstantiate : MonoBehaviour
         }
         // While parked a new instance of this coroutine is started every frame, so several waits
         // run at once; the earliest to finish clears the stop and the helicopter goes on to the
-        // next point.
+        // next point. A wait left over from an earlier stop leaves a later stop alone.
         if (wayPoint1[0].gameObject.transform.position == HeliSpawn[randomNumber].transform.position && isHeliStop)
         {
             isRotateTowardsPlayer = true;
+            int stopTime = HeliStopTime;
             yield return new WaitForSeconds(3f);
-            isHeliStop = false;
+            if (stopTime == HeliStopTime)
+                isHeliStop = false;
         }
     }
 
@@ -671,8 +675,10 @@ public class HeliInstantiate : MonoBehaviour
         if (wayPoint2[0].gameObject.transform.position == HeliSpawn[randomNumber].transform.position && wayPoint2[1].gameObject.transform.position == HeliSpawn[randomNumber + 1].transform.position && isHeliStop)
         {
             isRotateTowardsPlayer = true;
+            int stopTime = HeliStopTime;
             yield return new WaitForSeconds(5f);
-            isHeliStop = false;
+            if (stopTime == HeliStopTime)
+                isHeliStop = false;
         }
     }
 
@@ -730,8 +736,10 @@ public class HeliInstantiate : MonoBehaviour
         if (wayPoint3[0].gameObject.transform.position == HeliSpawn[randomNumber].transform.position && wayPoint3[1].gameObject.transform.position == HeliSpawn[randomNumber + 1].transform.position && wayPoint3[2].gameObject.transform.position == HeliSpawn[randomNumber + 2].transform.position && isHeliStop)
         {
             isRotateTowardsPlayer = true;
+            int stopTime = HeliStopTime;
             yield return new WaitForSeconds(5f);
-            isHeliStop = false;
+            if (stopTime == HeliStopTime)
+                isHeliStop = false;
         }
     }
 
@@ -791,8 +799,10 @@ public class HeliInstantiate : MonoBehaviour
         if (wayPoint4[0].gameObject.transform.position == HeliSpawn[randomNumber].transform.position && wayPoint4[1].gameObject.transform.position == HeliSpawn[randomNumber + 1].transform.position && wayPoint4[2].gameObject.transform.position == HeliSpawn[randomNumber + 2].transform.position && wayPoint4[3].gameObject.transform.position == HeliSpawn[randomNumber + 3].transform.position && isHeliStop)
         {
             isRotateTowardsPlayer = true;
+            int stopTime = HeliStopTime;
             yield return new WaitForSeconds(5f);
-            isHeliStop = false;
+            if (stopTime == HeliStopTime)
+                isHeliStop = false;
         }
     }
 
@@ -842,8 +852,10 @@ public class HeliInstantiate : MonoBehaviour
         if (wayPoint5[0].gameObject.transform.position == HeliSpawn[randomNumber].transform.position && wayPoint5[1].gameObject.transform.position == HeliSpawn[randomNumber + 1].transform.position && wayPoint5[2].gameObject.transform.position == HeliSpawn[randomNumber + 2].transform.position && wayPoint5[3].gameObject.transform.position == HeliSpawn[randomNumber + 3].transform.position && wayPoint5[4].gameObject.transform.position == HeliSpawn[randomNumber + 4].transform.position && isHeliStop)
         {
             isRotateTowardsPlayer = true;
+            int stopTime = HeliStopTime;
             yield return new WaitForSeconds(5f);
-            isHeliStop = false;
+            if (stopTime == HeliStopTime)
+                isHeliStop = false;
         }
     }
 }

@@ -128,17 +128,20 @@ public class HeliInstantiate_fitscript : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		
+		texBG = (Texture)Resources.Load("texBG", typeof(Texture));
+		texNextLevel = (Texture)Resources.Load("texResume", typeof(Texture));
+		texRestartLevel = (Texture)Resources.Load("texRestart", typeof(Texture));
 	}
 	
 	/// <summary>
-	/// Runs heliOne before heliTwo every frame. Both share isHeliInstantiate and isHeliMove, so
-	/// whichever call activates first sets the flags the other one reads.
+	/// Runs heliOne every frame, and heliTwo only once wave 1 is clear: both share
+	/// isHeliInstantiate, isHeliMove, randomNumber and isHeliStop.
 	/// </summary>
 	public virtual void Update()
 	{
 		heliOne();
-		heliTwo();
+		if (isWayPointClear1)
+			heliTwo();
 
 		if ((isRotateTowardsPlayer))
 		{
@@ -193,10 +196,10 @@ public class HeliInstantiate_fitscript : MonoBehaviour
 		{
 			if ((hit.collider.tag == "Player") || hit.collider.tag == "Untagged")
 			{
-				// Each call removes 0.13 health, and the method runs every frame while helicopters
-				// face the player. At 60 fps that is about 7.8 per second per shooting helicopter.
+				// The method runs every frame while helicopters face the player; scaled by the
+				// frame's time, each shooting helicopter costs 7.8 health per second.
 				// Any untagged collider in the line also counts as a hit.
-				GameController.playerHealth -= 0.13f;
+				GameController.playerHealth -= 7.8f * Time.deltaTime;
 			}
 			
 			// The reflection is used only for the debug lines, which show only in the editor.
@@ -243,7 +246,7 @@ public class HeliInstantiate_fitscript : MonoBehaviour
 			// A new coroutine is started every frame while isHeliMove holds. The part of
 			// heliOneMove before its first yield runs at once, so each frame moves the helicopter
 			// by Time.deltaTime * 100, about 100 units per second. Each started run that reaches
-			// WaitForSeconds later clears isHeliStop on its own.
+			// WaitForSeconds later clears isHeliStop, unless a later stop has begun.
 			StartCoroutine_Auto(heliOneMove());
 		}
 	}
@@ -364,7 +367,9 @@ public class HeliInstantiate_fitscript : MonoBehaviour
 			step = 2 * Time.deltaTime;
 			newDir = Vector3.RotateTowards(wayPoint1[0].transform.forward, targetDir, step, 0);
 			wayPoint1[0].transform.rotation = Quaternion.LookRotation(newDir);
-			Shoot();
+			// Only a helicopter that is up shoots, here and below.
+			if (wayPoint1[0].activeSelf)
+				Shoot();
 		}
 		
 		if (isWayPointClear1 && !isWayPointClear2)
@@ -377,7 +382,7 @@ public class HeliInstantiate_fitscript : MonoBehaviour
 				step = 2 * Time.deltaTime;
 				newDir = Vector3.RotateTowards(wayPoint2[i].transform.forward, targetDir, step, 0);
 				wayPoint2[i].transform.rotation = Quaternion.LookRotation(newDir);
-				if (shoot2 != 0)
+				if (shoot2 != 0 && wayPoint2[i].activeSelf)
 					Shoot();
 			}
 		}
@@ -400,7 +405,7 @@ public class HeliInstantiate_fitscript : MonoBehaviour
 		if (!isHeliStop && wayPoint1[0].gameObject.transform.position == HeliSpawn[randomNumber].transform.position)
 		{
 			isRotateTowardsPlayer = true;
-			randomNumber = UnityEngine.Random.Range(0, 1);
+			randomNumber = UnityEngine.Random.Range(0, HeliSpawn.Length);
 			isHeliStop = true;
 			// The int cast truncates. With Time.time 12.7, 12.7 + 3 = 15.7 becomes 15, so the
 			// hover lasts between 2 and 3 seconds, not exactly 3.
@@ -419,10 +424,13 @@ public class HeliInstantiate_fitscript : MonoBehaviour
 		if (wayPoint1[0].gameObject.transform.position == HeliSpawn[randomNumber].transform.position && isHeliStop)
 		{
 			// The helicopter faces and fires at the player while hovering, then after 2 seconds
-			// isHeliStop clears and it flies to the next spawn point.
+			// isHeliStop clears and it flies to the next spawn point. A wait left over from an
+			// earlier stop leaves a later stop alone.
 			isRotateTowardsPlayer = true;
+			int stopTime = HeliStopTime;
 			yield return new WaitForSeconds(2);
-			isHeliStop = false;
+			if (stopTime == HeliStopTime)
+				isHeliStop = false;
 		}
 	}
 
@@ -471,8 +479,10 @@ public class HeliInstantiate_fitscript : MonoBehaviour
 			isRotateTowardsPlayer = true;
 			// The two-helicopter waves hover for 5 seconds before moving again. They move at 25
 			// units per second, a quarter of the single helicopter's speed.
+			int stopTime = HeliStopTime;
 			yield return new WaitForSeconds(5);
-			isHeliStop = false;
+			if (stopTime == HeliStopTime)
+				isHeliStop = false;
 		}
 	}
 
@@ -530,8 +540,10 @@ public class HeliInstantiate_fitscript : MonoBehaviour
 		    wayPoint3[2].gameObject.transform.position == HeliSpawn[randomNumber+2].transform.position && isHeliStop)
 		{
 			isRotateTowardsPlayer = true;
+			int stopTime = HeliStopTime;
 			yield return new WaitForSeconds(5);
-			isHeliStop = false;
+			if (stopTime == HeliStopTime)
+				isHeliStop = false;
 		}
 	}
 
@@ -608,8 +620,10 @@ public class HeliInstantiate_fitscript : MonoBehaviour
 		    isHeliStop)
 		{
 			isRotateTowardsPlayer = true;
+			int stopTime = HeliStopTime;
 			yield return new WaitForSeconds(5);
-			isHeliStop = false;
+			if (stopTime == HeliStopTime)
+				isHeliStop = false;
 		}
 	}
 	

@@ -40,12 +40,12 @@ public class HeliMainWingRL : MonoBehaviour {
 		topfan.transform.Rotate(0, 0, wingsSpeed * Time.deltaTime);
 		
 		if(HeliInstantiate.isRotateTowardsPlayer){		
-			// A new blink starts on every frame this holds, so overlapping runs keep Rocket shown
-			// until a second after the last one.
-			StartCoroutine_Auto(blink());	
+			// A new blink starts only once the last has hidden Rocket, so runs never overlap.
+			if(!this.transform.Find("Gun/Rocket").gameObject.activeSelf)
+				StartCoroutine_Auto(blink());	
 			// Only the exact string "False" silences the gun; a missing key reads as empty and
-			// leaves the sound on.
-			if(PlayerPrefs.GetString("SoundOn") == "False"){
+			// leaves the sound on. While paused it stays off, and comes back on resume.
+			if(PlayerPrefs.GetString("SoundOn") == "False" || SPlayerRotation.isPause){
 				this.transform.Find("Gun/HeliGunSound").gameObject.SetActive(false);
 			}
 			else{

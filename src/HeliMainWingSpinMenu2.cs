@@ -28,9 +28,9 @@ public class HeliMainWingSpinMenu2 : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void  Update (){
 		
-		// This runs before the rotation check, so the code below can still turn the sound back on
-		// in the same frame.
-		if(targetPoint){
+		// Only while not facing the player, so the sound that the code below turns on is not
+		// switched off and on again every frame.
+		if(targetPoint && !HeliInstantiate.isRotateTowardsPlayer){
 			this.transform.Find("Gun/HeliGunSound").gameObject.SetActive(false);		
 		}
 		
@@ -38,9 +38,9 @@ public class HeliMainWingSpinMenu2 : MonoBehaviour {
 		topfan.transform.Rotate(0, 0, wingsSpeed * Time.deltaTime);
 		
 		if(HeliInstantiate.isRotateTowardsPlayer){
-			// A new blink starts on every frame this holds, so overlapping runs keep the flash
-			// shown.
-			StartCoroutine_Auto(blink());		
+			// A new blink starts only once the last has hidden the flash, so runs never overlap.
+			if(!this.transform.Find("Gun/muzzleFlash").gameObject.activeSelf)
+				StartCoroutine_Auto(blink());		
 			// This helicopter reads "MusicOn", not "SoundOn", to gate its gun sound.
 			if(PlayerPrefs.GetString("MusicOn") == "False"){
 				this.transform.Find("Gun/HeliGunSound").gameObject.SetActive(false);

@@ -199,7 +199,7 @@ public class MainMenuUI : MonoBehaviour {
 					
 				}
 				if(GUI.Button(new Rect(SW*0.32f, SH*0.875f, SH*0.25f, SH*0.08f),texShare,mySkin.customStyles[2])){	
-					Application.OpenURL("http://www.facebook.com/sharer.php?u='https://play.google.com/store/apps/details?id=com.qualetec.beach.defence.battle");	
+					Application.OpenURL("http://www.facebook.com/sharer.php?u=" + Uri.EscapeDataString("https://play.google.com/store/apps/details?id=com.qualetec.beach.defence.battle"));	
 				}
 
 			}

@@ -33,17 +33,11 @@ public class MouseLock : MonoBehaviour
     public Quaternion originalRotation;
     public PlayerRotation SPlayerRotation;
     Rect rectRotate;
-    public MouseLock()
-    {
-        // Built from Screen size at construction. The drag area leaves out the right 15% of the
-        // screen width.
-        rectRotate = new Rect(0, 0, Screen.width - Screen.width * 0.15f, Screen.height);
-    }
     public virtual void Update()
     {
         // Turning happens only when the game isn't paused, the pointer is inside rectRotate and
-        // the primary button is held.
-        if (!SPlayerRotation.isPause && rectRotate.Contains(Input.mousePosition) && Input.GetMouseButton(0))
+        // the primary button is held; the single axes also need a touch to read.
+        if (!SPlayerRotation.isPause && rectRotate.Contains(Input.mousePosition) && Input.GetMouseButton(0) && (axes == RotationAxes.MouseXAndY || Input.touchCount > 0))
         {
             if (axes == RotationAxes.MouseXAndY)
             {
@@ -80,6 +74,9 @@ public class MouseLock : MonoBehaviour
 
     public virtual void Start()
     {
+        // Built from Screen size once the screen is ready (Unity refuses it in a constructor). The
+        // drag area leaves out the right 15% of the screen width.
+        rectRotate = new Rect(0, 0, Screen.width - Screen.width * 0.15f, Screen.height);
         // Make the rigid body not change rotation
         if (rigidbody)
             rigidbody.freezeRotation = true;

@@ -51,6 +51,7 @@ public class PlayerRotation: MonoBehaviour{
 	private  int countReload=90;
 	private  int counterRL=2;
 	private  int DFireTime;
+	private  int fireFrame;
 	
 	public int[] gunheliPower; 
  	static public RaycastHit hit;
@@ -327,8 +328,10 @@ public class PlayerRotation: MonoBehaviour{
 								if(SelWeapon==WEAPON_GUN){
 								
 									// The muzzle flash and the shot are skipped while the AK
-									// animation plays or before timeReload.
-									if(Time.time >timeReload && !SPlayerProperties.AKGun.animation.isPlaying) {
+									// animation plays or before timeReload, and come once a frame
+									// though OnGUI runs for each GUI event.
+									if(Time.time >timeReload && !SPlayerProperties.AKGun.animation.isPlaying && Time.frameCount != fireFrame) {
+										fireFrame = Time.frameCount;
 											
 										var gunEffectInstance= Instantiate(gunFireFlame, gunFireFlamePos.transform.position, gunFireFlamePos.transform.rotation); 
 										// The second flash uses the first position's rotation.
@@ -597,15 +600,17 @@ public class PlayerRotation: MonoBehaviour{
 						if(SelWeapon==WEAPON_RL){
 						
 							print(hit.collider.tag);
+							// Another shot may overwrite the static hit during the waits below, so
+							// this rocket's hit is put back after each.
+							RaycastHit rocketHit = hit;
 							
 							// Any of these commando tags dies from one rocket. The gun kills only
 							// Commando41.
 							if(hit.collider.tag == "Commando31" || hit.collider.tag == "Commando41" || hit.collider.tag == "Commando42" || hit.collider.tag == "Commando51" || hit.collider.tag == "Commando52" || hit.collider.tag == "Commando53"){
 									
-								// The 0.5 s delay lets the rocket travel before the explosion. hit
-								// is read after the wait, so it must not be overwritten in
-								// between.
+								// The 0.5 s delay lets the rocket travel before the explosion.
 								yield return new WaitForSeconds(0.5f);
+								hit = rocketHit;
 									
 									explosion=Instantiate(prefabExplosion, hit.point, transform.rotation) as GameObject;
 									Destroy (explosion, 2);
@@ -627,6 +632,7 @@ public class PlayerRotation: MonoBehaviour{
 								else if(hit.collider.tag == "Terrain"){
 											
 									yield return new WaitForSeconds(0.5f);	
+									hit = rocketHit;
 										explosion=Instantiate(prefabExplosion, hit.point, transform.rotation) as GameObject;
 										
 										Destroy (explosion, 2);
@@ -636,6 +642,7 @@ public class PlayerRotation: MonoBehaviour{
 								else if(hit.collider.tag == "watereffects"){
 										
 									yield return new WaitForSeconds(0.5f);
+									hit = rocketHit;
 									
 										explosion=Instantiate(prefabExplosion, hit.point, transform.rotation) as GameObject;
 										Destroy (explosion, 2);	

@@ -16,6 +16,7 @@ public class SoldierAI : UnityEngine.MonoBehaviour {
     public UnityEngine.AudioClip zombieAttack2;
     public UnityEngine.Transform model;
     private float tempspeed;
+    private UnityEngine.RigidbodyConstraints tempconstraints;
     public float localSpeed = (float)0.8f;
     public PlayerRotation gameManager_var;
     public UnityEngine.AudioClip SoundGun;
@@ -25,9 +26,10 @@ public class SoldierAI : UnityEngine.MonoBehaviour {
     public UnityEngine.Transform posGo;
     public UnityEngine.AudioClip shot;
     public virtual void Start() {
-        // Keeps the configured speed so it can be restored after the attack branch sets localSpeed
-        // to 0.
+        // Keeps the configured speed and constraints so they can be restored after the attack
+        // branch sets localSpeed to 0 and freezes the body.
         tempspeed = localSpeed;
+        tempconstraints = ((UnityEngine.Component)this).rigidbody.constraints;
         ((UnityEngine.Component)model).animation[((UnityEngine.Object)moveAnim).name].wrapMode = UnityEngine.WrapMode.Loop;
         ((UnityEngine.Component)model).animation[((UnityEngine.Object)attackAnim).name].wrapMode = UnityEngine.WrapMode.Once;
     }
@@ -65,8 +67,10 @@ public class SoldierAI : UnityEngine.MonoBehaviour {
             ((UnityEngine.Component)this).rigidbody.constraints = UnityEngine.RigidbodyConstraints.FreezeAll;
         } else {
             ((UnityEngine.Component)model).animation[((UnityEngine.Object)attackAnim).name].layer = -1;
-            // Restores the walking speed saved in Start once the player is more than 4 units away.
+            // Restores the walking speed and constraints saved in Start once the player is more
+            // than 4 units away.
             localSpeed = tempspeed;
+            ((UnityEngine.Component)this).rigidbody.constraints = tempconstraints;
         }
     }
 

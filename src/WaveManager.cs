@@ -69,8 +69,8 @@ public class WaveManager : MonoBehaviour {
 			// Num also counts this tick's spawns. With cap 5, 3 enemies present and 4 spawners,
 			// only 2 spawn.
 			int Num = Enemyinscence.Length;
-			//loop all spawner to enable spawn
-			if(Spawning){
+			//loop all spawner to enable spawn, unless a wave ended just above
+			if(Spawning && spawnenable){
 				for (int i=0; i < spawner.Length ; i++){
 					//don't spawn if too many enemy , less worked make many enemy suddenly every spawner spawn
 					if(Num < NumEnemyMaxInScene && NumEenemy < NumEnemyInWaveMax){

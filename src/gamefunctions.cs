@@ -47,11 +47,22 @@ public class gamefunctions : MonoBehaviour {
 	public void Update () {
 		
 		// A destroyed GameObject tests as false, so positions 4 to 6 appear once all three are
-		// gone.
-		if(!heli1  && !heli2 && !heli3){
+		// gone, 7 to 9 once those are, and 10 to 12 last. A row is switched on only while all of
+		// it is still there: a destroyed one can't be switched on.
+		if(!heli1  && !heli2 && !heli3 && heli4 && heli5 && heli6){
 		heli4.SetActive(true);
 		heli5.SetActive(true);
 		heli6.SetActive(true);		
+		}
+		if(!heli4 && !heli5 && !heli6 && heli7 && heli8 && heli9){
+		heli7.SetActive(true);
+		heli8.SetActive(true);
+		heli9.SetActive(true);
+		}
+		if(!heli7 && !heli8 && !heli9 && heli10 && heli11 && heli12){
+		heli10.SetActive(true);
+		heli11.SetActive(true);
+		heli12.SetActive(true);
 		}
 		
 	}

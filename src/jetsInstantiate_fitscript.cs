@@ -193,14 +193,18 @@ public class jetsInstantiate_fitscript : UnityEngine.MonoBehaviour
 	
 	public virtual void  Start ()
 	{
+		texBG = (UnityEngine.Texture) UnityEngine.Resources.Load("texBG", typeof(UnityEngine.Texture));
+		texNextLevel = (UnityEngine.Texture) UnityEngine.Resources.Load("texResume", typeof(UnityEngine.Texture));
+		texRestartLevel = (UnityEngine.Texture) UnityEngine.Resources.Load("texRestart", typeof(UnityEngine.Texture));
 	}
 	
 	public virtual void  Update ()
 	{
-		// heliOne runs before heliTwo, and both test and set the shared isHeliInstantiate flag.
-		// This order decides which spawn block fires on the first eligible frame.
+		// heliOne and heliTwo test and set the shared isHeliInstantiate flag and move state, so
+		// heliTwo runs only once wave 1 is clear.
 		heliOne();
-		heliTwo();
+		if (isWayPointClear1)
+			heliTwo();
 		
 		if (isRotateTowardsPlayer)
 			RotateTowardsPlayer();
@@ -256,7 +260,7 @@ public class jetsInstantiate_fitscript : UnityEngine.MonoBehaviour
 			// Colliders without a tag also count as the player, so any untagged surface the ray
 			// meets first still costs health.
 			if (hit.collider.tag == "Player" || hit.collider.tag == "Untagged")
-				GameController.playerHealth -= 1;
+				GameController.playerHealth -= 60 * UnityEngine.Time.deltaTime;
 			
 			UnityEngine.Vector3 incomingVec = hit.point - this.transform.position;
 			UnityEngine.Vector3 reflectVec = UnityEngine.Vector3.Reflect(incomingVec, hit.normal);
@@ -434,9 +438,11 @@ public class jetsInstantiate_fitscript : UnityEngine.MonoBehaviour
 			
 			wayPoint1[0].transform.rotation = UnityEngine.Quaternion.LookRotation(newDir);
 			
-			// Shoot runs every frame while the helicopter aims, and each hit costs 1 health.
-			// Damage therefore scales with frame rate, for example 60 per second at 60 fps.
-			Shoot();
+			// Shoot runs every frame while the helicopter aims; scaled by the frame's time, a hit
+			// costs 60 health per second at any frame rate. Only a helicopter that is up shoots,
+			// here and below.
+			if (wayPoint1[0].activeSelf)
+				Shoot();
 		}
 		
 		if (isWayPointClear1 && !isWayPointClear2)
@@ -453,7 +459,7 @@ public class jetsInstantiate_fitscript : UnityEngine.MonoBehaviour
 				
 				// Shoot is called once per helicopter in this loop, so two helicopters double the
 				// damage per frame. The ray always starts from the single heliGunPos.
-				if (shoot2 != 0)
+				if (shoot2 != 0 && wayPoint2[i].activeSelf)
 					Shoot();
 			}
 		}
@@ -486,7 +492,7 @@ public class jetsInstantiate_fitscript : UnityEngine.MonoBehaviour
 		{
 			isRotateTowardsPlayer = true;
 			
-			randomNumber = UnityEngine.Random.Range(0, 1);
+			randomNumber = UnityEngine.Random.Range(0, HeliSpawn.Length);
 			
 			isHeliStop = true;
 			
@@ -510,10 +516,12 @@ public class jetsInstantiate_fitscript : UnityEngine.MonoBehaviour
 		{
 			isRotateTowardsPlayer = true;
 			
-			// Every frame spent at the target starts another coroutine that reaches this wait, so
-			// several pending coroutines may each clear isHeliStop over the following frames.
+			// Every frame spent at the target starts another coroutine that reaches this wait;
+			// one left over from an earlier stop leaves a later stop alone.
+			int stopTime = HeliStopTime;
 			yield return new UnityEngine.WaitForSeconds(((float) 2));
-			isHeliStop = false;
+			if (stopTime == HeliStopTime)
+				isHeliStop = false;
 		}
 	}
 	
@@ -569,8 +577,10 @@ public class jetsInstantiate_fitscript : UnityEngine.MonoBehaviour
 		{
 			isRotateTowardsPlayer = true;
 			
+			int stopTime = HeliStopTime;
 			yield return new UnityEngine.WaitForSeconds(((float) 5));
-			isHeliStop = false;
+			if (stopTime == HeliStopTime)
+				isHeliStop = false;
 		}
 	}
 	
@@ -641,8 +651,10 @@ public class jetsInstantiate_fitscript : UnityEngine.MonoBehaviour
 		{
 			isRotateTowardsPlayer = true;
 			
+			int stopTime = HeliStopTime;
 			yield return new UnityEngine.WaitForSeconds(((float) 5));
-			isHeliStop = false;
+			if (stopTime == HeliStopTime)
+				isHeliStop = false;
 		}
 	}
 	
@@ -734,8 +746,10 @@ public class jetsInstantiate_fitscript : UnityEngine.MonoBehaviour
 		{
 			isRotateTowardsPlayer = true;
 			
+			int stopTime = HeliStopTime;
 			yield return new UnityEngine.WaitForSeconds(((float) 5));
-			isHeliStop = false;
+			if (stopTime == HeliStopTime)
+				isHeliStop = false;
 		}
 	}
 	

@@ -27,12 +27,15 @@ public class movingTextures : MonoBehaviour {
 	public void StopTime(){
 	 
 	    Time.timeScale = 0f; 
+	    // The calls queued on the frames before are dropped, so none is left to freeze the game
+	    // after it resumes.
+	    CancelInvoke("StopTime");
 	 
 	 }
 
 	public void Update () {
 		
-		if(GameController.isPause){
+		if(GameController.isPause && Time.timeScale != 0){
 		   // Time is frozen half a second after the pause starts, so the menu begins moving first.
 		   Invoke ("StopTime", 0.5f); 
 		

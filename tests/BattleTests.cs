@@ -30,6 +30,7 @@ public class BattleTests : Play {
 		Engine.Frame();
 	}
 
+	// It shoots 6 health a second of game time, and not once it is down.
 	[Fact]
 	public void TheFirstHelicopterArrivesHoversTurnsToThePlayerAndShoots () {
 		GameObject heli = waves.wayPoint1[0];
@@ -44,6 +45,14 @@ public class BattleTests : Play {
 		Assert.True(GUI.Calls.Single(c => c.texture == "clockFG").rect.height > bar);
 		Vector3 toPlayer = turret.transform.position - heli.transform.position;
 		Assert.True(Vector3.Dot(heli.transform.forward, toPlayer.normalized) > 0.98f);
+		health = PlayerProperties.playerHealth;
+		Time.timeScale = 0;
+		Seconds(0.5f);
+		Assert.Equal(health, PlayerProperties.playerHealth);
+		Time.timeScale = 1;
+		heli.SetActive(false);
+		Seconds(0.5f);
+		Assert.Equal(health, PlayerProperties.playerHealth);
 	}
 
 	// Each gun hit takes 1.2 from slot 0 of gunheliPower, truncated: 10, 8, 6, 4, 2, 0. Smoke shows
@@ -87,11 +96,14 @@ public class BattleTests : Play {
 	}
 
 	// Each frame that the fire button is held: two bullets, two flashes, the guns' animation and
-	// sound; shells at most every 0.15 s.
+	// sound, however many GUI events the frame has; shells at most every 0.15 s.
 	[Fact]
 	public void HoldingFireShootsTheMachineGuns () {
 		PlayerPrefs.SetString("SoundOn", "True");
-		Hold(FireX, FireY, 3);
+		Input.Hold(FireX, FireY);
+		Engine.Frame();
+		turret.OnGUI();
+		Hold(FireX, FireY, 2);
 		Assert.Equal(3, Count("sound FireSound"));
 		Assert.Equal(3, Count("animation Shoot on GunLeft"));
 		Assert.Equal(6, Engine.SceneObjects().Count(g => g.name == "Bullet(Clone)"));
@@ -114,6 +126,23 @@ public class BattleTests : Play {
 		Press("texSecGun");
 		Assert.True(turret.SPlayerProperties.GunMachine.activeSelf);
 		Assert.False(turret.SPlayerProperties.RL.activeSelf);
+	}
+
+	// The rocket's hit on a commando kills it half a second later, though a gun shot meanwhile hits
+	// something else.
+	[Fact]
+	public void ARocketKillsTheCommandoItHit () {
+		GameObject commando = Scenes.Make("Commando", null, new Vector3(0, 3, 30), "Commando41"), wall = Scenes.Make("Wall", null, new Vector3(20, 3, 30), "Terrain");
+		commando.AddComponent<SphereCollider>().radius = 1;
+		commando.AddComponent<Animation>().AddClip(new AnimationClip("die", 2), "Die_knocked_backward");
+		wall.AddComponent<SphereCollider>().radius = 1;
+		Press("texRL");
+		Shoot(commando, 1);
+		Press("texSecGun");
+		Shoot(wall, 1);
+		Seconds(1);
+		Assert.True(commando == null);
+		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]
@@ -191,7 +220,9 @@ public class RotateTowardsTests : Play {
 }
 
 // The fitscripts' first helicopter spawns (at 10 s and 2 s), flies to its spawn point, turns to
-// the player and shoots GameController's health (0.13 and 1 a frame).
+// the player and shoots GameController's health (0.13 and 1 a frame at 60 a second, none while
+// time stands still or it is down), then goes on between the spawn points; wave 2 waits. The wave
+// panel shows.
 public class FitscriptTests : Play {
 	[Theory]
 	[InlineData(typeof(HeliInstantiate_fitscript), 10, 0.13f)]
@@ -199,6 +230,7 @@ public class FitscriptTests : Play {
 	public void TheFirstHelicopterSpawnsFliesAndShoots (System.Type script, float spawnTime, float damage) {
 		GameController.playerHealth = 1000;
 		GameObject heli = null;
+		dynamic waves = null;
 		Scene(() => {
 			var player = Scenes.Make("Player", null, Vector3.zero, "Player");
 			player.AddComponent<SphereCollider>().radius = 1;
@@ -206,7 +238,7 @@ public class FitscriptTests : Play {
 			heli = Scenes.Make("Heli", null, new Vector3(0, 10, 100));
 			heli.AddComponent<AudioSource>();
 			heli.SetActive(false);
-			dynamic waves = Make("Waves").AddComponent(script);
+			waves = Make("Waves").AddComponent(script);
 			waves.Player = player;
 			waves.heliGunPos = heli;
 			waves.wayPoint1 = new[] { heli };
@@ -223,5 +255,22 @@ public class FitscriptTests : Play {
 		float health = GameController.playerHealth;
 		Frames(10);
 		Assert.Equal(health - 10 * damage, GameController.playerHealth, 1);
+		health = GameController.playerHealth;
+		Time.timeScale = 0;
+		Frames(10);
+		Assert.Equal(health, GameController.playerHealth);
+		Time.timeScale = 1;
+		heli.SetActive(false);
+		Frames(10);
+		Assert.Equal(health, GameController.playerHealth);
+		heli.SetActive(true);
+		GameObject[] spawns = waves.HeliSpawn;
+		bool patrols = false;
+		for (int i = 0; i < 15 * 60; i++, Frames(1)) patrols |= spawns.Skip(2).Any(p => p.transform.position == heli.transform.position);
+		Assert.True(patrols);
+		Assert.Equal(Vector3.zero, waves.wayPoint2[0].transform.position);
+		script.GetField("isNextBox").SetValue(null, true);
+		Frames(1);
+		Assert.True(Shows("texBG") && Button("texResume") != null);
 	}
 }

@@ -38,14 +38,19 @@ public class GameManagerTests : Play {
 		Assert.True(Shows("Score : 0"));
 		Assert.True(Shows("Best : 7"));
 		Assert.True(Shows("targetPointer"));
-		Assert.True(Shows("clockFG") && Shows("clockBG"));
+		GUI.Call back = GUI.Calls.Single(c => c.texture == "clockBG"), fill = GUI.Calls.Single(c => c.texture == "clockFG");
+		Assert.Equal(back.rect.width / 1.23f, fill.rect.width, 0);
 	}
 
-	// A touch on the fire button fires: flash, sound, and the surface's effect where the centre
-	// ray lands.
+	// A touch on the fire button fires once a frame, however many GUI events it has: flash, sound,
+	// and the surface's effect where the centre ray lands.
 	[Fact]
 	public void TheFireButtonShoots () {
-		Hold(1187, 582, 1);
+		Input.Hold(1187, 582);
+		Engine.Frame();
+		manager.OnGUI();
+		Input.Release();
+		Engine.Frame();
 		Assert.Equal(1, Count("sound FireSound"));
 		Assert.NotNull(GameObject.Find("Gun Flash(Clone)"));
 		Assert.Equal(new Vector3(0, 0, 19), GameObject.Find("Dust(Clone)").transform.position);

@@ -2,18 +2,19 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// SoldierAI walks to the player and, within 4 units, shoots at BaseGun.
+// SoldierAI walks to the player and, within 4 units, shoots at BaseGun, its body frozen until the
+// player is farther again.
 public class SoldierTests : Play {
 	[Fact]
 	public void WalksToThePlayerThenShootsTheBaseGun () {
 		GameController.playerHealth = 1000;
-		GameObject soldier = null;
+		GameObject soldier = null, player = null;
 		Scene(() => {
-			var player = Make("Player");
+			player = Make("Player");
 			var baseGun = Scenes.Make("BaseGun", null, new Vector3(0, 1, 0), "Player");
 			baseGun.AddComponent<SphereCollider>().radius = 1;
 			soldier = Scenes.Make("Soldier", null, new Vector3(0, 0, 10));
-			soldier.AddComponent<Rigidbody>();
+			soldier.AddComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionY;
 			soldier.AddComponent<AudioSource>();
 			var animation = soldier.AddComponent<Animation>();
 			var ai = soldier.AddComponent<SoldierAI>();
@@ -35,6 +36,10 @@ public class SoldierTests : Play {
 		Assert.True(soldier.transform.position.z <= 4);
 		Assert.True(GameController.playerHealth < 1000 - 0.08f * 60);
 		Assert.True(Count("sound gun") > 60);
+		Assert.Equal(RigidbodyConstraints.FreezeAll, soldier.rigidbody.constraints);
+		player.transform.position = new Vector3(0, 0, -20);
+		Frames(1);
+		Assert.Equal(RigidbodyConstraints.FreezePositionY, soldier.rigidbody.constraints);
 		Assert.Empty(Engine.Errors);
 	}
 }
@@ -114,7 +119,7 @@ public class ShipWaveTests : Play {
 }
 
 public class SceneScriptTests : Play {
-	// gamefunctions: positions 4 to 6 come once 1 to 3 are gone.
+	// gamefunctions: positions 4 to 6 come once 1 to 3 are gone, 7 to 9 after them, 10 to 12 last.
 	[Fact]
 	public void LaterHelicopterPositionsComeOnceTheFirstAreGone () {
 		GameObject[] helis = null;
@@ -129,6 +134,12 @@ public class SceneScriptTests : Play {
 		foreach (GameObject h in helis.Take(3)) Object.Destroy(h);
 		Frames(2);
 		Assert.True(helis[3].activeSelf && helis[5].activeSelf && !helis[6].activeSelf);
+		foreach (GameObject h in helis.Skip(3).Take(3)) Object.Destroy(h);
+		Frames(2);
+		Assert.True(helis[6].activeSelf && helis[8].activeSelf && !helis[9].activeSelf);
+		foreach (GameObject h in helis.Skip(6).Take(3)) Object.Destroy(h);
+		Frames(2);
+		Assert.True(helis[9].activeSelf && helis[11].activeSelf);
 	}
 
 	// shipcontrol: once the first script's object is gone, the second shows and the ship goes.

@@ -59,15 +59,16 @@ public class HeliModelTests : Play {
 	}
 
 	// The rocket helicopter shows its rocket and gun sound while facing the player, the sound off
-	// when "SoundOn" is "False".
+	// while the game is paused and when "SoundOn" is "False".
 	[Fact]
 	public void TheRocketHelicopterFiresWhileFacingThePlayer () {
 		GameObject heli = null;
+		PlayerRotation turret = null;
 		Scene(() => {
 			heli = Heli("Rocket", "HeliGunSound");
 			var rl = heli.AddComponent<HeliMainWingRL>();
 			rl.backFan = rl.topfan = Make("Fan");
-			rl.SPlayerRotation = Make("Turret").AddComponent<PlayerRotation>();
+			rl.SPlayerRotation = turret = Make("Turret").AddComponent<PlayerRotation>();
 			rl.SPlayerRotation.enabled = false;
 		});
 		Transform rocket = heli.transform.Find("Gun/Rocket"), sound = heli.transform.Find("Gun/HeliGunSound");
@@ -75,6 +76,12 @@ public class HeliModelTests : Play {
 		HeliInstantiate.isRotateTowardsPlayer = true;
 		Frames(1);
 		Assert.True(rocket.gameObject.activeSelf && sound.gameObject.activeSelf);
+		turret.isPause = true;
+		Frames(1);
+		Assert.False(sound.gameObject.activeSelf);
+		turret.isPause = false;
+		Frames(1);
+		Assert.True(sound.gameObject.activeSelf);
 		PlayerPrefs.SetString("SoundOn", "False");
 		Frames(1);
 		Assert.False(sound.gameObject.activeSelf);
@@ -124,20 +131,25 @@ public class HeliModelTests : Play {
 	}
 }
 
-// The troop helicopter: HeliAI flies to its target and lowers the rope; at 10 s it is time to
-// leave, at 11 s the troops jump out. HeliAIReturn climbs away.
+// The troop helicopter: HeliAI flies to verticalDistance below its target, at most
+// maxMovementSpeed a second, and lowers the rope there; at 10 s it is time to leave, at 11 s the
+// troops jump out. HeliAIReturn climbs away, as fast at most.
 public class TroopHelicopterTests : Play {
 	[Fact]
 	public void ArrivesLowersTheRopeLetsTroopsOutAndLeaves () {
 		GameObject rope = null;
+		HeliAI heli = null;
 		Scene(() => {
-			var heli = Make("Troop Heli").AddComponent<HeliAI>();
-			heli.target = Scenes.Make("Landing", null, new Vector3(10, 0, 0)).transform;
+			heli = Make("Troop Heli").AddComponent<HeliAI>();
+			heli.target = Scenes.Make("Landing", null, new Vector3(-30, 0, 0)).transform;
 			heli.maxMovementSpeed = 20;
+			heli.verticalDistance = 2;
 			heli.rope = rope = Make("Rope");
 		});
 		Assert.False(rope.activeSelf);
 		Assert.True(HeliAI.heliArrival);
+		Frames(14);
+		Assert.Equal(5, Vector3.Distance(Vector3.zero, heli.transform.position), 1);
 		Seconds(9.5f);
 		Assert.True(rope.activeSelf);
 		Assert.False(HeliAIReturn.heliDepart);
@@ -154,13 +166,14 @@ public class TroopHelicopterTests : Play {
 		Scene(() => {
 			heli = Make("Leaving Heli");
 			var away = heli.AddComponent<HeliAIReturn>();
-			away.target = Scenes.Make("Away", null, new Vector3(100, 0, 0)).transform;
+			away.target = Scenes.Make("Away", null, new Vector3(-100, 0, 0)).transform;
 			away.maxMovementSpeed = 10;
 			away.verticalDistance = 50;
 		});
 		HeliAI.heliEnemiesJumpOut = true;
 		Seconds(1);
-		Assert.True(heli.transform.position.x > 5 && heli.transform.position.y > 2);
+		Assert.True(heli.transform.position.x < -5 && heli.transform.position.y > 2);
+		Assert.Equal(10, heli.transform.position.magnitude, 0);
 		Assert.False(HeliAI.heliEnemiesJumpOut);
 	}
 }

@@ -35,7 +35,7 @@ public class GameControllerTests : Play {
 	}
 
 	[Fact]
-	public void PauseSlidesTheMenuInThenFreezesTimeAndResumeUndoesIt () {
+	public void PauseSlidesTheMenuInThenFreezesTimeAndResumeUndoesItEachTime () {
 		Press("Pause");
 		Assert.True(GameController.isPause);
 		Assert.False(game.activeSelf);
@@ -47,7 +47,11 @@ public class GameControllerTests : Play {
 		Assert.False(GameController.isPause);
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(game.activeSelf && !pauseMenu.activeSelf);
-		Assert.NotNull(Button("Pause"));
+		Press("Pause");
+		Frames(10);
+		Assert.Equal(1, Time.timeScale);
+		Seconds(0.5f);
+		Assert.Equal(0, Time.timeScale);
 	}
 
 	[Fact]

@@ -87,7 +87,7 @@ public class OtherMenuTests : Play {
 		Key(KeyCode.Return);
 		Frames(1);
 		Press("Play");
-		Assert.Equal(new[] { "open URL http://www.facebook.com/sharer.php?u='https://play.google.com/store/apps/details?id=com.qualetec.beach.defence.battle",
+		Assert.Equal(new[] { "open URL http://www.facebook.com/sharer.php?u=https%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3Dcom.qualetec.beach.defence.battle",
 			"open URL https://play.google.com/store/apps/developer?id=QualeTec+Studios", "load level 2", "error: level 2 is not in the build" }, Engine.Events);
 	}
 

@@ -15,6 +15,7 @@ public abstract class Play {
 		UnityEngine.Random.seed = 1;
 		HeliInstantiate.isNextBox = HeliInstantiate.isRotateTowardsPlayer = false;
 		HeliInstantiate_fitscript.isNextBox = HeliInstantiate_fitscript.isRotateTowardsPlayer = false;
+		jetsInstantiate_fitscript.isNextBox = jetsInstantiate_fitscript.isRotateTowardsPlayer = false;
 		HeliAIReturn.heliDepart = OrbController.isFire = false;
 	}
 

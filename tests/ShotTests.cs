@@ -94,16 +94,23 @@ public class BulletTests : Play {
 	}
 
 	// A collider with the bullet's own tag is not struck, though it stops the bullet; while a
-	// helicopter departs, a bullet goes on after a hit.
+	// helicopter departs, a bullet goes on after such a hit, but not after one that strikes.
 	[Fact]
 	public void OwnTagIsSparedAndDepartureKeepsTheBullet () {
 		prefab.tag = "Heli11";
 		HeliMainWingSpinMachineGun.helihealth1 = 5;
-		Target("Heli11");
+		GameObject target = Target("Heli11");
 		Assert.True(Fire() == null);
 		Assert.Equal(5, HeliMainWingSpinMachineGun.helihealth1);
 		HeliAIReturn.heliDepart = true;
-		Assert.True(Fire() != null);
+		GameObject kept = Fire();
+		Assert.True(kept != null);
+		Object.Destroy(kept);
+		Frames(1);
+		target.tag = "Heli12";
+		HeliMainWingSpinMachineGun.helihealth2 = 10;
+		Assert.True(Fire(3) == null);
+		Assert.Equal(8, HeliMainWingSpinMachineGun.helihealth2);
 	}
 }
 
