@@ -4,7 +4,7 @@
 /// </summary>
 [System.Serializable]
 public class SoldierAI : UnityEngine.MonoBehaviour {
-    public float attackDist = (float)1;
+    public float attackDist = 1;
     public UnityEngine.Transform player;
     public UnityEngine.Transform target;
     public UnityEngine.Transform checkHitByEnemy;
@@ -17,7 +17,7 @@ public class SoldierAI : UnityEngine.MonoBehaviour {
     public UnityEngine.Transform model;
     private float tempspeed;
     private UnityEngine.RigidbodyConstraints tempconstraints;
-    public float localSpeed = (float)0.8f;
+    public float localSpeed = 0.8f;
     public PlayerRotation gameManager_var;
     public UnityEngine.AudioClip SoundGun;
     private UnityEngine.AudioSource audioSource;
@@ -29,16 +29,15 @@ public class SoldierAI : UnityEngine.MonoBehaviour {
         // Keeps the configured speed and constraints so they can be restored after the attack
         // branch sets localSpeed to 0 and freezes the body.
         tempspeed = localSpeed;
-        tempconstraints = ((UnityEngine.Component)this).rigidbody.constraints;
-        ((UnityEngine.Component)model).animation[((UnityEngine.Object)moveAnim).name].wrapMode = UnityEngine.WrapMode.Loop;
-        ((UnityEngine.Component)model).animation[((UnityEngine.Object)attackAnim).name].wrapMode = UnityEngine.WrapMode.Once;
+        tempconstraints = rigidbody.constraints;
+        model.animation[moveAnim.name].wrapMode = UnityEngine.WrapMode.Loop;
+        model.animation[attackAnim.name].wrapMode = UnityEngine.WrapMode.Once;
     }
 
     public virtual void Update() {
-        UnityEngine.Vector3 a;
         // The else binds to the inner if. Movement runs only beyond 2 units and while neither
         // death clip plays. Within 2 units, nothing in this statement runs.
-        if (!(UnityEngine.Vector3.Distance(model.position, player.position) <= 2)) if (((UnityEngine.Component)model).animation.IsPlaying("Daying_on_belt") || ((UnityEngine.Component)model).animation.IsPlaying("Daying_squat")) ((UnityEngine.Component)model).animation.Stop(((UnityEngine.Object)moveAnim).name);
+        if (!(UnityEngine.Vector3.Distance(model.position, player.position) <= 2)) if (model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_squat")) model.animation.Stop(moveAnim.name);
         else {
             // Turns toward the player at deltaTime * 9 per frame, and the next line keeps only the
             // yaw so the soldier stays upright.
@@ -46,31 +45,29 @@ public class SoldierAI : UnityEngine.MonoBehaviour {
             model.eulerAngles = new UnityEngine.Vector3(0, model.eulerAngles.y, 0);
             // Forward step along the model's local z. With localSpeed 0.8 it moves 0.8 units per
             // second once scaled by deltaTime below.
-            a = model.TransformDirection((float)0, (float)0, localSpeed);
-            ((UnityEngine.Component)this).rigidbody.MovePosition(new UnityEngine.Vector3(((UnityEngine.Component)this).rigidbody.position.x, ((UnityEngine.Component)this).rigidbody.position.y, ((UnityEngine.Component)this).rigidbody.position.z) + a * UnityEngine.Time.deltaTime);
-            ((UnityEngine.Component)model).animation.Play(((UnityEngine.Object)moveAnim).name);
+            UnityEngine.Vector3 step = model.TransformDirection(0, 0, localSpeed);
+            rigidbody.MovePosition(rigidbody.position + step * UnityEngine.Time.deltaTime);
+            model.animation.Play(moveAnim.name);
         }
-        UnityEngine.Vector3 enemyTargetDirection;
-        UnityEngine.Quaternion enemyTargetPostion;
         // The 2–4 unit band falls in both the move and the attack zone. Setting localSpeed to 0
         // here makes the next frame's move step zero.
         if (!(UnityEngine.Vector3.Distance(model.position, player.position) > 4)) {
             target = UnityEngine.GameObject.Find("BaseGun").transform;
-            enemyTargetDirection = ((UnityEngine.Component)target).transform.position - ((UnityEngine.Component)this).transform.position;
-            enemyTargetPostion = UnityEngine.Quaternion.LookRotation(enemyTargetDirection * (float)2);
+            UnityEngine.Vector3 enemyTargetDirection = target.transform.position - transform.position;
+            UnityEngine.Quaternion enemyTargetRotation = UnityEngine.Quaternion.LookRotation(enemyTargetDirection * 2);
             checkHitByEnemy = UnityEngine.GameObject.Find("BaseGun").transform;
-            enemyTargetPostion.x = 0;
-            enemyTargetPostion.z = 0;
-            ((UnityEngine.Component)this).transform.rotation = enemyTargetPostion;
-            localSpeed = (float)0;
+            enemyTargetRotation.x = 0;
+            enemyTargetRotation.z = 0;
+            transform.rotation = enemyTargetRotation;
+            localSpeed = 0;
             Attack();
-            ((UnityEngine.Component)this).rigidbody.constraints = UnityEngine.RigidbodyConstraints.FreezeAll;
+            rigidbody.constraints = UnityEngine.RigidbodyConstraints.FreezeAll;
         } else {
-            ((UnityEngine.Component)model).animation[((UnityEngine.Object)attackAnim).name].layer = -1;
+            model.animation[attackAnim.name].layer = -1;
             // Restores the walking speed and constraints saved in Start once the player is more
             // than 4 units away.
             localSpeed = tempspeed;
-            ((UnityEngine.Component)this).rigidbody.constraints = tempconstraints;
+            rigidbody.constraints = tempconstraints;
         }
     }
 
@@ -80,33 +77,25 @@ public class SoldierAI : UnityEngine.MonoBehaviour {
     /// at 60 frames per second.
     /// </summary>
     public virtual void Attack() {
-        if (!((UnityEngine.Component)model).animation.IsPlaying(((UnityEngine.Object)attackAnim).name) && !((UnityEngine.Component)model).animation.IsPlaying("Daying_on_belt") && !((UnityEngine.Component)model).animation.IsPlaying("MRG_Daying_squat") && !((UnityEngine.Component)model).animation.IsPlaying("Daying_squat")) ((UnityEngine.Component)model).animation[((UnityEngine.Object)attackAnim).name].layer = 1;
-        ((UnityEngine.Component)model).animation.Play(((UnityEngine.Object)attackAnim).name);
-        UnityEngine.GameObject fl;
-        fl = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(flame, ((UnityEngine.Component)posGo).transform.position, ((UnityEngine.Component)posGo).transform.rotation));
+        if (!model.animation.IsPlaying(attackAnim.name) && !model.animation.IsPlaying("Daying_on_belt") && !model.animation.IsPlaying("MRG_Daying_squat") && !model.animation.IsPlaying("Daying_squat")) model.animation[attackAnim.name].layer = 1;
+        model.animation.Play(attackAnim.name);
+        UnityEngine.GameObject flameInstance = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(flame, posGo.transform.position, posGo.transform.rotation);
         // The flame lasts only a tiny delay before it is destroyed.
-        UnityEngine.Object.Destroy(fl, 7e-05f);
-        ((UnityEngine.Component)this).audio.PlayOneShot(SoundGun, (float)1);
-        ((UnityEngine.Component)this).animation.CrossFade(((UnityEngine.Object)idleAnim).name, 0.2f);
-        ((UnityEngine.Component)model).animation.Stop(((UnityEngine.Object)idleAnim).name);
-        UnityEngine.Vector3 forward;
-        forward = ((UnityEngine.Component)checkHitByEnemy).transform.position - ((UnityEngine.Component)this).transform.position;
-        UnityEngine.Vector3 pos;
-        pos = ((UnityEngine.Component)posGo).transform.position;
+        UnityEngine.Object.Destroy(flameInstance, 7e-05f);
+        audio.PlayOneShot(SoundGun, 1);
+        animation.CrossFade(idleAnim.name, 0.2f);
+        model.animation.Stop(idleAnim.name);
+        UnityEngine.Vector3 forward = checkHitByEnemy.transform.position - transform.position;
+        UnityEngine.Vector3 pos = posGo.transform.position;
         UnityEngine.RaycastHit hit;
-        hit = (default(UnityEngine.RaycastHit));
-        int randomSound;
-        randomSound = UnityEngine.Random.Range(0, 5);
-        bool PlayerIsHit;
+        int randomSound = UnityEngine.Random.Range(0, 5);
         // The ray starts at posGo but aims from this transform toward BaseGun. It has no length
         // limit and reports the first collider it meets.
-        PlayerIsHit = UnityEngine.Physics.Raycast(pos, forward, out hit);
-        if (PlayerIsHit && ((UnityEngine.Component)hit.collider).tag == "Player") {
+        bool hasHit = UnityEngine.Physics.Raycast(pos, forward, out hit);
+        if (hasHit && hit.collider.tag == "Player") {
             GameController.playerHealth -= 0.08f;
-            UnityEngine.Vector3 incoming;
-            incoming = hit.point - ((UnityEngine.Component)this).transform.position;
-            UnityEngine.Vector3 reflection;
-            reflection = UnityEngine.Vector3.Reflect(incoming, hit.normal);
+            UnityEngine.Vector3 incoming = hit.point - transform.position;
+            UnityEngine.Vector3 reflection = UnityEngine.Vector3.Reflect(incoming, hit.normal);
             UnityEngine.Debug.DrawLine(pos, hit.point, UnityEngine.Color.red);
             UnityEngine.Debug.DrawRay(hit.point, reflection, UnityEngine.Color.green);
         }
