@@ -48,11 +48,11 @@ public class cb : UnityEngine.MonoBehaviour {
     public virtual void Start() {
         Scrip.SetActive(true);
         // Runs ships through Invoke, on the same timed path as pointactive and delayInstantiate.
-        Invoke("ships", (float)0);
+        Invoke("ships", 0);
         Invoke("pointactive", 8.9f);
         if (instantiateCounter1 == 1 && instantiateCounter2 == 1 && instantiateCounter3 == 1 && instantiateCounter4 == 1 && instantiateCounter5 == 1 && instantiateCounter6 == 1 && instantiateCounter7 == 1) {
         }
-        Invoke("delayInstantiate", (float)12);
+        Invoke("delayInstantiate", 12);
     }
 
     /// <summary>
@@ -88,11 +88,11 @@ public class cb : UnityEngine.MonoBehaviour {
         // Exactly 4 in every counter is the end mark. The counters start at 0, take 1 from
         // delayInstantiate, and Enemy1_update only adds while a counter is below 4.
         if (instantiateCounter1 == 4 && instantiateCounter2 == 4 && instantiateCounter3 == 4 && instantiateCounter4 == 4 && instantiateCounter5 == 4 && instantiateCounter6 == 4 && instantiateCounter7 == 4) {
-            UnityEngine.Object.Destroy(enemyIns9, (float)9);
-            UnityEngine.Object.Destroy(enemyIns10, (float)9);
+            UnityEngine.Object.Destroy(enemyIns9, 9);
+            UnityEngine.Object.Destroy(enemyIns10, 9);
             UnityEngine.MonoBehaviour.print("hello sam bhai");
-            Invoke("shipsdestroy", (float)5);
-        } else Invoke("Enemy1_update", (float)13);
+            Invoke("shipsdestroy", 5);
+        } else Invoke("Enemy1_update", 13);
     }
 
     /// <summary>

@@ -33,7 +33,7 @@ public class mainmenuscript : UnityEngine.MonoBehaviour {
     public bool isSetting;
     public bool isHelp;
     public UnityEngine.AudioClip buttonClick;
-    private UnityEngine.Rect rectTryMe = new UnityEngine.Rect((float)0, UnityEngine.Screen.height - UnityEngine.Screen.height * 0.256f, UnityEngine.Screen.height * 0.256f, UnityEngine.Screen.height * 0.256f);
+    private UnityEngine.Rect rectTryMe = new UnityEngine.Rect(0, UnityEngine.Screen.height - UnityEngine.Screen.height * 0.256f, UnityEngine.Screen.height * 0.256f, UnityEngine.Screen.height * 0.256f);
     public virtual void Start() {
         // Normalises both settings to "True" or "False". Anything other than "False", including a
         // missing key, becomes "True", so music and sound default to on.
@@ -58,8 +58,8 @@ public class mainmenuscript : UnityEngine.MonoBehaviour {
         // Escape opens and closes the quit dialog.
         if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape)) isQuit = !isQuit;
         // The music setting drives AudioListener.volume, which silences all audio, not only music.
-        if (UnityEngine.PlayerPrefs.GetString("MusicOn") == "True") UnityEngine.AudioListener.volume = (float)1;
-        if (UnityEngine.PlayerPrefs.GetString("MusicOn") == "False") UnityEngine.AudioListener.volume = (float)0;
+        if (UnityEngine.PlayerPrefs.GetString("MusicOn") == "True") UnityEngine.AudioListener.volume = 1;
+        if (UnityEngine.PlayerPrefs.GetString("MusicOn") == "False") UnityEngine.AudioListener.volume = 0;
     }
 
     public virtual void OnGUI() {
@@ -71,7 +71,7 @@ public class mainmenuscript : UnityEngine.MonoBehaviour {
                 // mySkin.customStyles must hold at least nine entries, since indices 0 to 8 are
                 // used below.
                 if (UnityEngine.GUI.Button(new UnityEngine.Rect(SW * 0.11f, SH * 0.875f, SH * 0.25f, SH * 0.08f), string.Empty, mySkin.customStyles[0])) {
-                    if (UnityEngine.PlayerPrefs.GetString("SoundOn") == "True") ((UnityEngine.Component)this).audio.PlayOneShot(buttonClick, (float)2);
+                    if (UnityEngine.PlayerPrefs.GetString("SoundOn") == "True") audio.PlayOneShot(buttonClick, 2);
                     // The coroutine only starts the large activity indicator before the scene load
                     // below. It is not stopped here.
                     StartCoroutine_Auto(Load());
@@ -79,22 +79,22 @@ public class mainmenuscript : UnityEngine.MonoBehaviour {
                     UnityEngine.Application.LoadLevel(1);
                 }
                 if (UnityEngine.GUI.Button(new UnityEngine.Rect(SW * 0.52f, SH * 0.875f, SH * 0.25f, SH * 0.08f), string.Empty, mySkin.customStyles[1])) {
-                    if (UnityEngine.PlayerPrefs.GetString("SoundOn") == "True") ((UnityEngine.Component)this).audio.PlayOneShot(buttonClick, (float)2);
+                    if (UnityEngine.PlayerPrefs.GetString("SoundOn") == "True") audio.PlayOneShot(buttonClick, 2);
                     // The store page is not opened when running in the Windows editor.
                     if (UnityEngine.Application.platform != UnityEngine.RuntimePlatform.WindowsEditor) UnityEngine.Application.OpenURL("https://play.google.com/store/search?q=belvobex&c=apps&hl=en");
                 }
                 if (UnityEngine.GUI.Button(new UnityEngine.Rect(SW * 0.85f, SH * 0.05f, SH * 0.15f, SH * 0.05f), string.Empty, mySkin.customStyles[6])) {
-                    if (UnityEngine.PlayerPrefs.GetString("SoundOn") == "True") ((UnityEngine.Component)this).audio.PlayOneShot(buttonClick, (float)2);
+                    if (UnityEngine.PlayerPrefs.GetString("SoundOn") == "True") audio.PlayOneShot(buttonClick, 2);
                     isHelp = true;
                 }
                 if (UnityEngine.GUI.Button(new UnityEngine.Rect(SW * 0.73f, SH * 0.875f, SH * 0.25f, SH * 0.08f), string.Empty, mySkin.customStyles[3])) {
-                    if (UnityEngine.PlayerPrefs.GetString("SoundOn") == "True") ((UnityEngine.Component)this).audio.PlayOneShot(buttonClick, (float)2);
+                    if (UnityEngine.PlayerPrefs.GetString("SoundOn") == "True") audio.PlayOneShot(buttonClick, 2);
                     isSetting = true;
                 }
                 // This button only plays the click sound.
-                if (UnityEngine.GUI.Button(new UnityEngine.Rect(SW * 0.32f, SH * 0.875f, SH * 0.25f, SH * 0.08f), string.Empty, mySkin.customStyles[2])) if (UnityEngine.PlayerPrefs.GetString("SoundOn") == "True") ((UnityEngine.Component)this).audio.PlayOneShot(buttonClick, (float)2);
+                if (UnityEngine.GUI.Button(new UnityEngine.Rect(SW * 0.32f, SH * 0.875f, SH * 0.25f, SH * 0.08f), string.Empty, mySkin.customStyles[2])) if (UnityEngine.PlayerPrefs.GetString("SoundOn") == "True") audio.PlayOneShot(buttonClick, 2);
             } else if (isSetting) {
-                UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), BG);
+                UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), BG);
                 UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width * 0.65f, UnityEngine.Screen.height * 0.2f, UnityEngine.Screen.width * 0.4f, UnityEngine.Screen.height * 0.65f), texblackpaperleft);
                 UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width * 0, UnityEngine.Screen.height * 0.28f, UnityEngine.Screen.width * 0.55f, UnityEngine.Screen.height * 0.5f), texblackpaperright);
                 UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width * 0, UnityEngine.Screen.height * 0.35f, UnityEngine.Screen.width * 0.45f, UnityEngine.Screen.height * 0.1f), gamepaused);
@@ -107,7 +107,7 @@ public class mainmenuscript : UnityEngine.MonoBehaviour {
                         UnityEngine.PlayerPrefs.Save();
                     }
                 } else if (UnityEngine.GUI.Button(new UnityEngine.Rect(SW * 0.06f, SH * 0.55f, SW * 0.1f, SH * 0.1f), musicOffText, mySkin.customStyles[5])) {
-                    ((UnityEngine.Component)this).audio.PlayOneShot(buttonClick, (float)2);
+                    audio.PlayOneShot(buttonClick, 2);
                     UnityEngine.PlayerPrefs.SetString("MusicOn", "True");
                     UnityEngine.PlayerPrefs.Save();
                 }
@@ -119,11 +119,11 @@ public class mainmenuscript : UnityEngine.MonoBehaviour {
                         UnityEngine.PlayerPrefs.Save();
                     }
                 } else if (UnityEngine.GUI.Button(new UnityEngine.Rect(SW * 0.3f, SH * 0.55f, SW * 0.1f, SH * 0.1f), texSoundOff, mySkin.customStyles[5])) {
-                    ((UnityEngine.Component)this).audio.PlayOneShot(buttonClick, (float)2);
+                    audio.PlayOneShot(buttonClick, 2);
                     UnityEngine.PlayerPrefs.SetString("SoundOn", "True");
                     UnityEngine.PlayerPrefs.Save();
                 }
-            } else if (isHelp) UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), texHelp, UnityEngine.ScaleMode.StretchToFill);
+            } else if (isHelp) UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), texHelp, UnityEngine.ScaleMode.StretchToFill);
         } else {
             // Quit dialog. The left button exits the application and the right one returns to the
             // menu.
@@ -155,6 +155,6 @@ public class mainmenuscript : UnityEngine.MonoBehaviour {
     public virtual System.Collections.IEnumerator Load() {
         UnityEngine.Handheld.SetActivityIndicatorStyle(UnityEngine.AndroidActivityIndicatorStyle.Large);
         UnityEngine.Handheld.StartActivityIndicator();
-        yield return new UnityEngine.WaitForSeconds((float)0);
+        yield return new UnityEngine.WaitForSeconds(0);
     }
 }
