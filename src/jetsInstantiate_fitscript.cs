@@ -217,26 +217,26 @@ public class jetsInstantiate_fitscript : UnityEngine.MonoBehaviour
 		
 		if (isWayPointClear4)
 		{
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((((float) 0)), (((float) 0)), (((float) UnityEngine.Screen.width)), (((float) UnityEngine.Screen.height))), texBG);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), texBG);
 			
 			// Widths and heights are taken from Screen.height so the boxes keep their proportions
 			// on any aspect ratio. The skin must define at least three custom styles.
-			UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width * 0.25F), (UnityEngine.Screen.height * 0.04F), (UnityEngine.Screen.height * 0.583F), (UnityEngine.Screen.height * 0.096F)), "Congratulations", (UnityEngine.GUIStyle) mySkin.customStyles[2]);
-			UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width * 0.16F), (UnityEngine.Screen.height * 0.2F), (UnityEngine.Screen.height * 0.583F), (UnityEngine.Screen.height * 0.096F)), "All Wave Points Clear", (UnityEngine.GUIStyle) mySkin.customStyles[2]);
-			UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width * 0.23F), (UnityEngine.Screen.height * 0.3F), (UnityEngine.Screen.height * 0.583F), (UnityEngine.Screen.height * 0.096F)), "Press to Restart", (UnityEngine.GUIStyle) mySkin.customStyles[2]);
+			UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width * 0.25F), (UnityEngine.Screen.height * 0.04F), (UnityEngine.Screen.height * 0.583F), (UnityEngine.Screen.height * 0.096F)), "Congratulations", mySkin.customStyles[2]);
+			UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width * 0.16F), (UnityEngine.Screen.height * 0.2F), (UnityEngine.Screen.height * 0.583F), (UnityEngine.Screen.height * 0.096F)), "All Wave Points Clear", mySkin.customStyles[2]);
+			UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width * 0.23F), (UnityEngine.Screen.height * 0.3F), (UnityEngine.Screen.height * 0.583F), (UnityEngine.Screen.height * 0.096F)), "Press to Restart", mySkin.customStyles[2]);
 			
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((UnityEngine.Screen.width * 0.46F), (UnityEngine.Screen.height * 0.5F), (UnityEngine.Screen.height * 0.15F), (UnityEngine.Screen.height * 0.196F)), texRestartLevel, (UnityEngine.GUIStyle) mySkin.customStyles[0]))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect((UnityEngine.Screen.width * 0.46F), (UnityEngine.Screen.height * 0.5F), (UnityEngine.Screen.height * 0.15F), (UnityEngine.Screen.height * 0.196F)), texRestartLevel, mySkin.customStyles[0]))
 				UnityEngine.Application.LoadLevel(1);
 		}
 		
 		if (isNextBox)
 		{
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((((float) 0)), (((float) 0)), (((float) UnityEngine.Screen.width)), (((float) UnityEngine.Screen.height))), texBG);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), texBG);
 			
-			UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width * 0.38F), (UnityEngine.Screen.height * 0.02F), (UnityEngine.Screen.height * 0.583F), (UnityEngine.Screen.height * 0.096F)), System.Convert.ToString("Wave " + way), (UnityEngine.GUIStyle) mySkin.customStyles[2]);
-			UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width * 0.22F), (UnityEngine.Screen.height * 0.15F), (UnityEngine.Screen.height * 0.583F), (UnityEngine.Screen.height * 0.096F)), "Press to Continue", (UnityEngine.GUIStyle) mySkin.customStyles[2]);
+			UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width * 0.38F), (UnityEngine.Screen.height * 0.02F), (UnityEngine.Screen.height * 0.583F), (UnityEngine.Screen.height * 0.096F)), "Wave " + way, mySkin.customStyles[2]);
+			UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width * 0.22F), (UnityEngine.Screen.height * 0.15F), (UnityEngine.Screen.height * 0.583F), (UnityEngine.Screen.height * 0.096F)), "Press to Continue", mySkin.customStyles[2]);
 			
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((UnityEngine.Screen.width * 0.46F), (UnityEngine.Screen.height * 0.4F), (UnityEngine.Screen.height * 0.18F), (UnityEngine.Screen.height * 0.236F)), texNextLevel, (UnityEngine.GUIStyle) mySkin.customStyles[0]))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect((UnityEngine.Screen.width * 0.46F), (UnityEngine.Screen.height * 0.4F), (UnityEngine.Screen.height * 0.18F), (UnityEngine.Screen.height * 0.236F)), texNextLevel, mySkin.customStyles[0]))
 			{
 				isNextBox = false;
 				isWayPlus = true;
@@ -368,7 +368,7 @@ public class jetsInstantiate_fitscript : UnityEngine.MonoBehaviour
 			// and the wave increment. The continue button sets it again.
 			isWayPlus = false;
 			
-			yield return new UnityEngine.WaitForSeconds(((float) 3));
+			yield return new UnityEngine.WaitForSeconds(3);
 			
 			isWayPointClear3 = true;
 			// This is incremented before isNextBox is raised, so the continue screen already shows
@@ -412,7 +412,7 @@ public class jetsInstantiate_fitscript : UnityEngine.MonoBehaviour
 		{
 			isWayPlus = false;
 			
-			yield return new UnityEngine.WaitForSeconds(((float) 3));
+			yield return new UnityEngine.WaitForSeconds(3);
 			
 			// Raising isWayPointClear4 makes OnGUI draw the restart screen. Lowering isNextBox
 			// keeps the continue screen from drawing over it.
@@ -519,7 +519,7 @@ public class jetsInstantiate_fitscript : UnityEngine.MonoBehaviour
 			// Every frame spent at the target starts another coroutine that reaches this wait;
 			// one left over from an earlier stop leaves a later stop alone.
 			int stopTime = HeliStopTime;
-			yield return new UnityEngine.WaitForSeconds(((float) 2));
+			yield return new UnityEngine.WaitForSeconds(2);
 			if (stopTime == HeliStopTime)
 				isHeliStop = false;
 		}
@@ -578,7 +578,7 @@ public class jetsInstantiate_fitscript : UnityEngine.MonoBehaviour
 			isRotateTowardsPlayer = true;
 			
 			int stopTime = HeliStopTime;
-			yield return new UnityEngine.WaitForSeconds(((float) 5));
+			yield return new UnityEngine.WaitForSeconds(5);
 			if (stopTime == HeliStopTime)
 				isHeliStop = false;
 		}
@@ -652,7 +652,7 @@ public class jetsInstantiate_fitscript : UnityEngine.MonoBehaviour
 			isRotateTowardsPlayer = true;
 			
 			int stopTime = HeliStopTime;
-			yield return new UnityEngine.WaitForSeconds(((float) 5));
+			yield return new UnityEngine.WaitForSeconds(5);
 			if (stopTime == HeliStopTime)
 				isHeliStop = false;
 		}
@@ -747,7 +747,7 @@ public class jetsInstantiate_fitscript : UnityEngine.MonoBehaviour
 			isRotateTowardsPlayer = true;
 			
 			int stopTime = HeliStopTime;
-			yield return new UnityEngine.WaitForSeconds(((float) 5));
+			yield return new UnityEngine.WaitForSeconds(5);
 			if (stopTime == HeliStopTime)
 				isHeliStop = false;
 		}
