@@ -296,10 +296,10 @@ public class HeliInstantiate : MonoBehaviour
 
     public void Shoot()
     {
-        Vector3 vector = Camera.mainCamera.transform.position - heliGunPos.transform.position;
+        Vector3 direction = Camera.mainCamera.transform.position - heliGunPos.transform.position;
         // The ray runs from the gun toward the main camera, so the hit test uses the camera
         // position as the player's position.
-        if (Physics.Raycast(heliGunPos.transform.position, vector, out hit))
+        if (Physics.Raycast(heliGunPos.transform.position, direction, out hit))
         {
             if (hit.collider.tag == "Player" || hit.collider.tag == "Untagged")
             {
@@ -308,10 +308,10 @@ public class HeliInstantiate : MonoBehaviour
                 PlayerProperties.playerHealth -= 6f * Time.deltaTime;
             }
             Vector3 inDirection = hit.point - transform.position;
-            Vector3 vector2 = Vector3.Reflect(inDirection, hit.normal);
+            Vector3 reflection = Vector3.Reflect(inDirection, hit.normal);
             // Debug lines only show in the Scene view and do not affect gameplay.
             Debug.DrawLine(transform.position, hit.point, Color.red);
-            Debug.DrawRay(hit.point, vector2, Color.green);
+            Debug.DrawRay(hit.point, reflection, Color.green);
         }
     }
 
@@ -323,10 +323,10 @@ public class HeliInstantiate : MonoBehaviour
         }
         // isHeliInstantiate is one field shared by all wave routines: the running wave sets it once
         // it passes the 2 s start delay, and the continue button clears it for the next wave.
-        if (!(Time.time <= (float)instantiateTime) && !isHeliInstantiate)
+        if (!(Time.time <= instantiateTime) && !isHeliInstantiate)
         {
             isHeliInstantiate = true;
-            wayPoint1[0].gameObject.SetActive(value: true);
+            wayPoint1[0].gameObject.SetActive(true);
             // Sound is muted only when the stored setting is exactly the string "False"; any other
             // value leaves the audio source enabled.
             if (PlayerPrefs.GetString("SoundOn") == "False")
@@ -362,12 +362,12 @@ public class HeliInstantiate : MonoBehaviour
         {
             yield break;
         }
-        if (!(Time.time <= (float)instantiateTime) && !isHeliInstantiate)
+        if (!(Time.time <= instantiateTime) && !isHeliInstantiate)
         {
             isHeliInstantiate = true;
             for (int i = 0; i < wayPoint2.Length; i++)
             {
-                wayPoint2[i].gameObject.SetActive(value: true);
+                wayPoint2[i].gameObject.SetActive(true);
                 if (PlayerPrefs.GetString("SoundOn") == "False")
                 {
                     ((AudioSource)wayPoint2[i].GetComponent(typeof(AudioSource))).enabled = false;
@@ -398,12 +398,12 @@ public class HeliInstantiate : MonoBehaviour
         {
             yield break;
         }
-        if (!(Time.time <= (float)instantiateTime) && !isHeliInstantiate)
+        if (!(Time.time <= instantiateTime) && !isHeliInstantiate)
         {
             isHeliInstantiate = true;
             for (int i = 0; i < wayPoint3.Length; i++)
             {
-                wayPoint3[i].gameObject.SetActive(value: true);
+                wayPoint3[i].gameObject.SetActive(true);
                 if (PlayerPrefs.GetString("SoundOn") == "False")
                 {
                     ((AudioSource)wayPoint3[i].GetComponent(typeof(AudioSource))).enabled = false;
@@ -434,12 +434,12 @@ public class HeliInstantiate : MonoBehaviour
         {
             yield break;
         }
-        if (!(Time.time <= (float)instantiateTime) && !isHeliInstantiate)
+        if (!(Time.time <= instantiateTime) && !isHeliInstantiate)
         {
             isHeliInstantiate = true;
             for (int i = 0; i < wayPoint4.Length; i++)
             {
-                wayPoint4[i].gameObject.SetActive(value: true);
+                wayPoint4[i].gameObject.SetActive(true);
                 if (PlayerPrefs.GetString("SoundOn") == "False")
                 {
                     ((AudioSource)wayPoint4[i].GetComponent(typeof(AudioSource))).enabled = false;
@@ -468,12 +468,12 @@ public class HeliInstantiate : MonoBehaviour
         {
             yield break;
         }
-        if (!(Time.time <= (float)instantiateTime) && !isHeliInstantiate)
+        if (!(Time.time <= instantiateTime) && !isHeliInstantiate)
         {
             isHeliInstantiate = true;
             for (int i = 0; i < wayPoint5.Length; i++)
             {
-                wayPoint5[i].gameObject.SetActive(value: true);
+                wayPoint5[i].gameObject.SetActive(true);
                 if (PlayerPrefs.GetString("SoundOn") == "False")
                 {
                     ((AudioSource)wayPoint5[i].GetComponent(typeof(AudioSource))).enabled = false;
@@ -500,12 +500,12 @@ public class HeliInstantiate : MonoBehaviour
     public void RotateTowardsPlayer()
     {
         //first helicopter
-        Vector3 rhs = Player.gameObject.transform.position - wayPoint1[0].transform.position;
+        Vector3 toPlayer = Player.gameObject.transform.position - wayPoint1[0].transform.position;
         // Turn rate of 2 radians per second; at 60 fps each frame turns about 0.033 rad.
         float maxRadiansDelta = 2f * Time.deltaTime;
         // A magnitude delta of 0 keeps the forward vector's length, so LookRotation gets a valid
         // direction.
-        Vector3 forward = Vector3.RotateTowards(wayPoint1[0].transform.forward, rhs, maxRadiansDelta, 0f);
+        Vector3 forward = Vector3.RotateTowards(wayPoint1[0].transform.forward, toPlayer, maxRadiansDelta, 0f);
         // The first helicopter is turned every call regardless of wave flags, and shoots only
         // while it is up; so does each helicopter below.
         wayPoint1[0].transform.rotation = Quaternion.LookRotation(forward);
@@ -516,9 +516,9 @@ public class HeliInstantiate : MonoBehaviour
         {
             for (int i = 0; i < wayPoint2.Length; i++)
             {
-                rhs = Player.gameObject.transform.position - wayPoint2[i].transform.position;
+                toPlayer = Player.gameObject.transform.position - wayPoint2[i].transform.position;
                 maxRadiansDelta = 2f * Time.deltaTime;
-                forward = Vector3.RotateTowards(wayPoint2[i].transform.forward, rhs, maxRadiansDelta, 0f);
+                forward = Vector3.RotateTowards(wayPoint2[i].transform.forward, toPlayer, maxRadiansDelta, 0f);
                 wayPoint2[i].transform.rotation = Quaternion.LookRotation(forward);
                 if (wayPoint2[i].activeSelf)
                     Shoot();
@@ -529,9 +529,9 @@ public class HeliInstantiate : MonoBehaviour
         {
             for (int i = 0; i < wayPoint3.Length; i++)
             {
-                rhs = Player.gameObject.transform.position - wayPoint3[i].transform.position;
+                toPlayer = Player.gameObject.transform.position - wayPoint3[i].transform.position;
                 maxRadiansDelta = 2f * Time.deltaTime;
-                forward = Vector3.RotateTowards(wayPoint3[i].transform.forward, rhs, maxRadiansDelta, 0f);
+                forward = Vector3.RotateTowards(wayPoint3[i].transform.forward, toPlayer, maxRadiansDelta, 0f);
                 wayPoint3[i].transform.rotation = Quaternion.LookRotation(forward);
                 // Firing in wave three depends on the static shoot3 counter being non-zero.
                 if (shoot3 != 0 && wayPoint3[i].activeSelf)
@@ -546,9 +546,9 @@ public class HeliInstantiate : MonoBehaviour
         {
             for (int i = 0; i < wayPoint4.Length; i++)
             {
-                rhs = Player.gameObject.transform.position - wayPoint4[i].transform.position;
+                toPlayer = Player.gameObject.transform.position - wayPoint4[i].transform.position;
                 maxRadiansDelta = 2f * Time.deltaTime;
-                forward = Vector3.RotateTowards(wayPoint4[i].transform.forward, rhs, maxRadiansDelta, 0f);
+                forward = Vector3.RotateTowards(wayPoint4[i].transform.forward, toPlayer, maxRadiansDelta, 0f);
                 wayPoint4[i].transform.rotation = Quaternion.LookRotation(forward);
             }
         }
@@ -557,9 +557,9 @@ public class HeliInstantiate : MonoBehaviour
         {
             for (int i = 0; i < wayPoint5.Length; i++)
             {
-                rhs = Player.gameObject.transform.position - wayPoint5[i].transform.position;
+                toPlayer = Player.gameObject.transform.position - wayPoint5[i].transform.position;
                 maxRadiansDelta = 2f * Time.deltaTime;
-                forward = Vector3.RotateTowards(wayPoint5[i].transform.forward, rhs, maxRadiansDelta, 0f);
+                forward = Vector3.RotateTowards(wayPoint5[i].transform.forward, toPlayer, maxRadiansDelta, 0f);
                 wayPoint5[i].transform.rotation = Quaternion.LookRotation(forward);
             }
         }
@@ -576,11 +576,11 @@ public class HeliInstantiate : MonoBehaviour
         // enabled, since nothing here turns them off.
         if (SPlayerRotation.gunheliPower[0] <= 8)
         {
-            wayPoint1[0].transform.Find("Detailed Smoke").gameObject.SetActive(value: true);
+            wayPoint1[0].transform.Find("Detailed Smoke").gameObject.SetActive(true);
         }
         if (SPlayerRotation.gunheliPower[0] <= 5)
         {
-            wayPoint1[0].transform.Find("Fire1").gameObject.SetActive(value: true);
+            wayPoint1[0].transform.Find("Fire1").gameObject.SetActive(true);
         }
         if (!isHeliStop)
         {
@@ -605,7 +605,7 @@ public class HeliInstantiate : MonoBehaviour
             // time is 13, a 2.3 s pause.
             HeliStopTime = (int)(Time.time + 3f);
         }
-        if (!(Time.time <= (float)HeliStopTime) && isHeliStop)
+        if (!(Time.time <= HeliStopTime) && isHeliStop)
         {
             isRotateTowardsPlayer = false;
             RotatetowardsTarget.rotateTowardPoint(HeliSpawn[randomNumber], wayPoint1[0]);
@@ -637,14 +637,14 @@ public class HeliInstantiate : MonoBehaviour
             // at 6, so gunheliPower must cover every offset plus the wave's length.
             if (SPlayerRotation.gunheliPower[i + 2] <= 8)
             {
-                wayPoint2[i].transform.Find("Detailed Smoke").gameObject.SetActive(value: true);
+                wayPoint2[i].transform.Find("Detailed Smoke").gameObject.SetActive(true);
             }
         }
         for (int i = 0; i < wayPoint2.Length; i++)
         {
             if (SPlayerRotation.gunheliPower[i + 2] <= 5)
             {
-                wayPoint2[i].transform.Find("Fire1").gameObject.SetActive(value: true);
+                wayPoint2[i].transform.Find("Fire1").gameObject.SetActive(true);
             }
         }
         if (!isHeliStop)
@@ -664,7 +664,7 @@ public class HeliInstantiate : MonoBehaviour
             // Truncated like wave one's: at Time.time 20.6 this gives 25, a 4.4 s hover.
             HeliStopTime = (int)(Time.time + 5f);
         }
-        if (!(Time.time <= (float)HeliStopTime) && isHeliStop)
+        if (!(Time.time <= HeliStopTime) && isHeliStop)
         {
             isRotateTowardsPlayer = false;
             RotatetowardsTarget.rotateTowardPoint(HeliSpawn[randomNumber], wayPoint2[0]);
@@ -693,14 +693,14 @@ public class HeliInstantiate : MonoBehaviour
         {
             if (SPlayerRotation.gunheliPower[i + 3] <= 8)
             {
-                wayPoint3[i].transform.Find("Detailed Smoke").gameObject.SetActive(value: true);
+                wayPoint3[i].transform.Find("Detailed Smoke").gameObject.SetActive(true);
             }
         }
         for (int i = 0; i < wayPoint3.Length; i++)
         {
             if (SPlayerRotation.gunheliPower[i + 3] <= 5)
             {
-                wayPoint3[i].transform.Find("Fire1").gameObject.SetActive(value: true);
+                wayPoint3[i].transform.Find("Fire1").gameObject.SetActive(true);
             }
         }
         if (!isHeliStop)
@@ -723,7 +723,7 @@ public class HeliInstantiate : MonoBehaviour
             isHeliStop = true;
             HeliStopTime = (int)(Time.time + 5f);
         }
-        if (!(Time.time <= (float)HeliStopTime) && isHeliStop)
+        if (!(Time.time <= HeliStopTime) && isHeliStop)
         {
             isRotateTowardsPlayer = false;
             RotatetowardsTarget.rotateTowardPoint(HeliSpawn[randomNumber], wayPoint3[0]);
@@ -754,14 +754,14 @@ public class HeliInstantiate : MonoBehaviour
         {
             if (SPlayerRotation.gunheliPower[i + 6] <= 8)
             {
-                wayPoint4[i].transform.Find("Detailed Smoke").gameObject.SetActive(value: true);
+                wayPoint4[i].transform.Find("Detailed Smoke").gameObject.SetActive(true);
             }
         }
         for (int i = 0; i < wayPoint4.Length; i++)
         {
             if (SPlayerRotation.gunheliPower[i + 6] <= 5)
             {
-                wayPoint4[i].transform.Find("Fire1").gameObject.SetActive(value: true);
+                wayPoint4[i].transform.Find("Fire1").gameObject.SetActive(true);
             }
         }
         if (!isHeliStop)
@@ -784,7 +784,7 @@ public class HeliInstantiate : MonoBehaviour
             isHeliStop = true;
             HeliStopTime = (int)(Time.time + 5f);
         }
-        if (!(Time.time <= (float)HeliStopTime) && isHeliStop)
+        if (!(Time.time <= HeliStopTime) && isHeliStop)
         {
             isRotateTowardsPlayer = false;
             RotatetowardsTarget.rotateTowardPoint(HeliSpawn[randomNumber], wayPoint4[0]);
@@ -835,7 +835,7 @@ public class HeliInstantiate : MonoBehaviour
             isHeliStop = true;
             HeliStopTime = (int)(Time.time + 5f);
         }
-        if (!(Time.time <= (float)HeliStopTime) && isHeliStop)
+        if (!(Time.time <= HeliStopTime) && isHeliStop)
         {
             isRotateTowardsPlayer = false;
             RotatetowardsTarget.rotateTowardPoint(HeliSpawn[randomNumber], wayPoint5[0]);
