@@ -96,7 +96,7 @@ public class MainMenuUI : MonoBehaviour {
 
 	public virtual void  Awake (){
 		
-		allAudioSources = (AudioSource[])FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+		allAudioSources = (AudioSource[])FindObjectsOfType(typeof(AudioSource));
 	}
 	
 	// Use this for initialization
@@ -134,9 +134,9 @@ public class MainMenuUI : MonoBehaviour {
 		mainDialogX = Screen.width / 2 - mainDialogWidth / 2; 
 		mainDialogY = Screen.height - mainDialogheight;
 		mainButtonWidth =(int)( mainDialogWidth / 2.5f);
-		mainButtonHeight =(int)( mainButtonWidth / 2);
+		mainButtonHeight = mainButtonWidth / 2;
 		mainButtonX =(int)( mainDialogX + mainDialogWidth / 2 - (mainButtonWidth / 1.7f) );
-		mainButtonY =(int)( mainDialogY + (mainButtonHeight / 2) );
+		mainButtonY = mainDialogY + (mainButtonHeight / 2);
 		
 		
 		helpImageWidth =(int)( Screen.width / 1.3f);
@@ -145,16 +145,16 @@ public class MainMenuUI : MonoBehaviour {
 		helpImageY =(int)( Screen.height / 2 - (helpImageHeight / 1.8f) );
 		
 		
-		startButtonWidth =(int)( helpImageWidth / 4 );
-		startButtonHeight =(int)( helpImageHeight / 7 );
-		startButtonX =(int)( helpImageX + helpImageWidth / 2 - (startButtonWidth / 2) );
+		startButtonWidth = helpImageWidth / 4;
+		startButtonHeight = helpImageHeight / 7;
+		startButtonX = helpImageX + helpImageWidth / 2 - (startButtonWidth / 2);
 		startButtonY =(int)( helpImageY + (helpImageHeight - startButtonHeight * 1.2f) );
 		
 		arrowButtonWidth = (int)(startButtonWidth /1.6f);
 		arrowButtonHeight = (int)(helpImageHeight / 1.5f);
 		
 		arrowButtonX = 0;
-		arrowButtonY = (int)(helpImageY + helpImageHeight / 2 - (arrowButtonHeight / 2));
+		arrowButtonY = helpImageY + helpImageHeight / 2 - (arrowButtonHeight / 2);
 		
 		isSoundOff = true;
 	}
