@@ -11,7 +11,7 @@ public class GameManager : MonoBehaviour
 	/// Static, so it survives scene loads, and Start sets it back to 100. Once it is no longer
 	/// INITIAL_HEALTH, it is also what the health bar shows.
 	/// </summary>
-	public static float MAX_HEALTH = 100;     		//total health
+	public static float playerHealth = 100;     		//total health
 	public GameObject prefebFireEffect;				//car fire effects prefabs
 	public GameObject prefebTerrain;			    //terrain texture prefabs  (for bullet hit)
 	public GameObject gunFireFlamePos;				//gun fire position
@@ -148,7 +148,7 @@ public class GameManager : MonoBehaviour
 		guiSkin.customStyles[0].fontSize = (int)(SH*0.032f);
 		guiSkin.customStyles[1].fontSize = (int)(SH*0.052f);
 		guiSkin.customStyles[2].fontSize = (int)(SW*0.02f);
-		MAX_HEALTH = 100;					   //maximum health value
+		playerHealth = INITIAL_HEALTH;		   //player health back to full
 	}
 	public void loadResources()
 	{
@@ -168,8 +168,8 @@ public class GameManager : MonoBehaviour
 	}
 	public void Update() 
 	{
-		// This class only ever turns smoke on; it stays on once MAX_HEALTH falls to 50 or below.
-		if(MAX_HEALTH <= 50)
+		// This class only ever turns smoke on; it stays on once playerHealth falls to 50 or below.
+		if(playerHealth <= 50)
 		{
 			smoke.SetActive(true);
 		}
@@ -239,22 +239,22 @@ public class GameManager : MonoBehaviour
 	{
 		// Each warning plays once, when health has fallen by 30, 50, 70 and 90.
 		bool isSoundOn = PlayerPrefs.GetString ("SoundOn") == "True";
-		if(!isHealthFirstSoundPlay && MAX_HEALTH <= INITIAL_HEALTH - 30)
+		if(!isHealthFirstSoundPlay && playerHealth <= INITIAL_HEALTH - 30)
 		{
 			isHealthFirstSoundPlay = true;
 			if(isSoundOn) audio.PlayOneShot(powerThirtydownOhManSound);
 		}
-		if(!isHealthSecondSoundPlay && MAX_HEALTH <= INITIAL_HEALTH - 50)
+		if(!isHealthSecondSoundPlay && playerHealth <= INITIAL_HEALTH - 50)
 		{
 			isHealthSecondSoundPlay = true;
 			if(isSoundOn) audio.PlayOneShot(powerDownFityFireassisSound);
 		}
-		if(!isHealthThirdSoundPlay && MAX_HEALTH <= INITIAL_HEALTH - 70)
+		if(!isHealthThirdSoundPlay && playerHealth <= INITIAL_HEALTH - 70)
 		{
 			isHealthThirdSoundPlay = true;
 			if(isSoundOn) audio.PlayOneShot(powerDownSeventySound);
 		}
-		if(!isHealthForthSoundPlay && MAX_HEALTH <= INITIAL_HEALTH - 90)
+		if(!isHealthForthSoundPlay && playerHealth <= INITIAL_HEALTH - 90)
 		{
 			isHealthForthSoundPlay = true;
 			if(isSoundOn) audio.PlayOneShot(powerDownNintyblowSound);
@@ -263,17 +263,17 @@ public class GameManager : MonoBehaviour
 	public void DrawGamePlayGUI()												// gameplaying gui scripts
 	{
 		float healthBarWidth;										
-		// While MAX_HEALTH equals 100, the bar shows currentHealth against its starting 20. With SH
+		// While playerHealth equals 100, the bar shows currentHealth against its starting 20. With SH
 		// 1080, btnHealthWidth is 358, and the starting 20 gives 20/20*358/1.23 ≈ 291 px, as a full
-		// MAX_HEALTH does. After that MAX_HEALTH replaces currentHealth, so 50 gives ≈ 146 px.
-		if(MAX_HEALTH == INITIAL_HEALTH)                                     //textures in gameplay (health bar value,drawing texture)
+		// playerHealth does. After that playerHealth replaces currentHealth, so 50 gives ≈ 146 px.
+		if(playerHealth == INITIAL_HEALTH)                                     //textures in gameplay (health bar value,drawing texture)
 		{
 			healthBarWidth = (currentHealth / 20 * btnHealthWidth) / 1.23f;
 		}                                                 					//health arm scale
 		else
 		{
-			currentHealth = MAX_HEALTH;
-			healthBarWidth = (currentHealth / 100 * btnHealthWidth) / 1.23f;
+			currentHealth = playerHealth;
+			healthBarWidth = (currentHealth / INITIAL_HEALTH * btnHealthWidth) / 1.23f;
 		}
 		GUI.DrawTexture(new Rect(SH*0.059f, btnHealthY + btnHealthY*1.8f, healthBarWidth, btnHealthHeight - btnHealthHeight*1.6f), clockFG);
 		GUI.DrawTexture(new Rect(btnHealthX, btnHealthY, btnHealthWidth, btnHealthHeight), clockBG);   

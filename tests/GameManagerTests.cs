@@ -85,11 +85,11 @@ public class GameManagerTests : Play {
 	// Each power-down warning plays once as health falls past it; smoke shows from 50 down.
 	[Fact]
 	public void WarningsPlayOnceEachAsHealthFalls () {
-		GameManager.MAX_HEALTH = 65;
+		GameManager.playerHealth = 65;
 		Frames(3);
 		Assert.Equal(new[] { "sound 30 down" }, Engine.Events);
 		Assert.False(manager.smoke.activeSelf);
-		GameManager.MAX_HEALTH = 5;
+		GameManager.playerHealth = 5;
 		Frames(3);
 		Assert.Equal(new[] { "sound 30 down", "sound 50 down", "sound 70 down", "sound 90 down" }, Engine.Events);
 		Assert.True(manager.smoke.activeSelf);
