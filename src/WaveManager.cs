@@ -16,12 +16,12 @@ public class WaveManager : MonoBehaviour {
 	public float TimeSpawn = 3; //delat time between 1 enemy spawn to another
 	public float TimeBeforeStartWave = 7; //delat time when next wave coming
 	
-	private int NumEenemy;
+	private int NumEnemy;
 
 	private Spawner[] spawner;
 	
 	void Start () {
-		timetemp = Time.time;
+		lastSpawnTime = Time.time;
 		spawnenable = true;
 		// Starts at 1, so NumEenemyWave[0] is never read as a wave size.
 		WaveNum = 1;
@@ -35,7 +35,7 @@ public class WaveManager : MonoBehaviour {
 	
 	
 	//timer for enemy spawn
-	private float timetemp;
+	private float lastSpawnTime;
 	private bool spawnenable = true; //to reset spawn counter
 	
 	void Update () {
@@ -49,11 +49,10 @@ public class WaveManager : MonoBehaviour {
 			bool Spawning = false;
 			
 			//get all enemy in game count 
-			GameObject[] Enemyinscence = null;
-	       	Enemyinscence = GameObject.FindGameObjectsWithTag ("Enemy");
+			GameObject[] EnemyInScene = GameObject.FindGameObjectsWithTag ("Enemy");
 			
 			//spawn a wave when Enemy in game is more than max wave and enemy in wave not less than max enemy
-			if (NumEenemy >= NumEnemyInWaveMax && Enemyinscence.Length <= 0) {
+			if (NumEnemy >= NumEnemyInWaveMax && EnemyInScene.Length <= 0) {
 				// A wave ends only when its quota is spawned and no object tagged Enemy remains.
 				// NextWave clears spawnenable before its first wait, so only one coroutine starts
 				// per wave.
@@ -61,21 +60,21 @@ public class WaveManager : MonoBehaviour {
 			}
 			
 			//delay spawn not instant
-			if (Time.time > timetemp + TimeSpawn){
+			if (Time.time > lastSpawnTime + TimeSpawn){
 				Spawning = true;
-				timetemp = Time.time;
+				lastSpawnTime = Time.time;
 			}
 			
 			// Num also counts this tick's spawns. With cap 5, 3 enemies present and 4 spawners,
 			// only 2 spawn.
-			int Num = Enemyinscence.Length;
+			int Num = EnemyInScene.Length;
 			//loop all spawner to enable spawn, unless a wave ended just above
 			if(Spawning && spawnenable){
 				for (int i=0; i < spawner.Length ; i++){
 					//don't spawn if too many enemy , less worked make many enemy suddenly every spawner spawn
-					if(Num < NumEnemyMaxInScene && NumEenemy < NumEnemyInWaveMax){
+					if(Num < NumEnemyMaxInScene && NumEnemy < NumEnemyInWaveMax){
 						spawner[i].Spawn ();
-						NumEenemy ++;
+						NumEnemy ++;
 						Num ++;
 					}//end if
 				}//end for
@@ -100,8 +99,8 @@ public class WaveManager : MonoBehaviour {
 			spawner[i].Reset();
 		}
 		
-		//reset NumEenemy spawn before next wave begin
-		NumEenemy = 0;
+		//reset NumEnemy spawn before next wave begin
+		NumEnemy = 0;
 		
 		//found GameUI to call ShowMessage function
 		//Complete wave massage
