@@ -9,10 +9,10 @@ public class DamageManager : MonoBehaviour {
 
 	public int HP = 100;
 
-	public void ApplyDamage (int damage, Vector3 velosity) {
+	public void ApplyDamage (int damage, Vector3 velocity) {
 		HP -= damage;
 		if (rigidbody)
-			rigidbody.AddForce(velosity);
+			rigidbody.AddForce(velocity);
 		if (HP <= 0)
 			Destroy(gameObject);
 	}

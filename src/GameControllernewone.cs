@@ -25,9 +25,9 @@ public class GameControllernewone : MonoBehaviour
 	int bestScore;										//best score value
 	public GUISkin guiSkin;					
 	public static bool Pause_Ad ;
-	public static bool Deatth_Ad = true ;				
+	public static bool Death_Ad = true ;				
 	/// <summary>
-	/// Statics survive Application.LoadLevel, so Start resets them for each play. Deatth_Ad is not
+	/// Statics survive Application.LoadLevel, so Start resets them for each play. Death_Ad is not
 	/// reset here and keeps whatever value it last had.
 	/// </summary>
 	public void Start () 
@@ -146,7 +146,7 @@ public class GameControllernewone : MonoBehaviour
 			isPlayerDestroyed = true;                                   //player destroyed is true
 			GUI.DrawTexture(new Rect(0,0, Screen.width, Screen.height), texBG);
 			GUI.DrawTexture(new Rect(Screen.height*0.305f, Screen.height*0.15f, Screen.height*0.99f, Screen.height*0.2f),gameOver);
-			if(Deatth_Ad) Deatth_Ad = false;
+			if(Death_Ad) Death_Ad = false;
 			if(GUI.Button(new Rect(Screen.width*0.26f, Screen.height*0.45f, Screen.height*0.2f, Screen.height*0.2f), string.Empty, guiSkin.customStyles[9]))
 			{
 				Time.timeScale = 1;	
