@@ -203,8 +203,8 @@ public class HeliInstantiate_fitscript : MonoBehaviour
 			}
 			
 			// The reflection is used only for the debug lines, which show only in the editor.
-			var reflectionPos = hit.point - transform.position;
-			var reflection = Vector3.Reflect(reflectionPos, hit.normal);
+			var incoming = hit.point - transform.position;
+			var reflection = Vector3.Reflect(incoming, hit.normal);
 			Debug.DrawLine(transform.position, hit.point, Color.red);
 			Debug.DrawRay(hit.point, reflection, Color.green);
 		}

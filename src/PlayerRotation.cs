@@ -229,11 +229,10 @@ public class PlayerRotation: MonoBehaviour{
 		
 		if(!SPlayerProperties.AKGun.animation.isPlaying && SelWeapon==WEAPON_GUN){
 		
-				float y;
-				y= character.transform.position.y;
-				Vector3 x=character.transform.position;
-				x.y=y;
-				character.transform.position=x;
+				float y= character.transform.position.y;
+				Vector3 position=character.transform.position;
+				position.y=y;
+				character.transform.position=position;
 		}
 		if(PlayerProperties.playerHealth<=0){
 		
@@ -488,13 +487,12 @@ public class PlayerRotation: MonoBehaviour{
 									
 								if(PlayerPrefs.GetString ("SoundOn")=="True") AudioSource.PlayClipAtPoint(RLFireSound, transform.position);
 								
-								float y;
 								// Sets the character's y to 0.05 above this object's y, not above
 								// the character's own y.
-								y= transform.position.y+0.05f;
-								Vector3 x=character.transform.position;
-								x.y= y;
-								character.transform.position=x;
+								float y= transform.position.y+0.05f;
+								Vector3 position=character.transform.position;
+								position.y= y;
+								character.transform.position=position;
 								
 									rlGunBurst-=1;
 							}
@@ -787,8 +785,8 @@ public class PlayerRotation: MonoBehaviour{
 ///////////////////////////////////////////////////////////////////////////////////////////////////		
 	public void HitCommando41() {
 		// Destroying the target 0.5 s later cuts off the 0.8-speed death clip before it finishes.
-		var metalFx = Instantiate(prefebFireEffect, hit.point, transform.rotation);
-		Destroy (metalFx,0.5f);
+		var fireFx = Instantiate(prefebFireEffect, hit.point, transform.rotation);
+		Destroy (fireFx,0.5f);
 		
 		hit.collider.gameObject.animation["Die_knocked_backward"].speed = 0.8f;
 		hit.collider.gameObject.animation["Die_knocked_backward"].layer = 4;

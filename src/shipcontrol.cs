@@ -21,8 +21,8 @@ public class shipcontrol : MonoBehaviour {
 		    script2.SetActive(false);
 		} else {
 		    script2.SetActive(true);
-		   GameObject shipcontrol = GameObject.FindWithTag("ship123");
-		    Destroy(shipcontrol);
+		   GameObject ship = GameObject.FindWithTag("ship123");
+		    Destroy(ship);
 		    
 		
 		}	
